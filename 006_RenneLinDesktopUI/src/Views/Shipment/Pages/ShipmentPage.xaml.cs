@@ -1,0 +1,228 @@
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Media;
+using RenneLin.Desktop.I18n;
+using RenneLin.Desktop.I18n.Labels;
+using RenneLin.Desktop.I18n.Words;
+using RenneLin.Desktop.Views.Shipment.Modules.Shipment.Models;
+using RenneLin.Desktop.Views.Shipment.Modules.Shipment.Validation;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Windows.ApplicationModel.DataTransfer;
+using Microsoft.UI;
+using Microsoft.UI.Text;
+using Microsoft.UI.Windowing;
+using RenneLin.Desktop.Configuration;
+using RenneLin.Desktop.UI.Controls;
+using RenneLin.Desktop.UI.Utilities;
+using Valdafen.Notifications.WinUI.Dialog.Abstractions;
+using Windows.Graphics;
+using Windows.Graphics.Imaging;
+using Windows.Storage;
+
+namespace RenneLin.Desktop.UI.Views.Shipment.Pages;
+
+public sealed partial class ShipmentPage : Page
+{
+    private static readonly TimeSpan JobDetailsAnimationDuration = TimeSpan.FromMilliseconds(180);
+
+    private async void OnSelectDocument(object sender, RoutedEventArgs e)
+    {
+        var result = await _fileService.PickFileAsync(FileUploadConfiguration.SupportedExtensions);
+
+        if (result.IsFailure)
+        {
+            // A NoValue error means the picker was closed without a choice, so it ends quietly
+            // without an error dialog.
+            if (!string.Equals(result.ErrorCode, AppError.NoValue.Code, StringComparison.Ordinal))
+            {
+                await _dialogService.ShowErrorAsync(Words.Error, Labels.FileSelectionError);
+            }
+            return;
+        }
+
+        // The file is chosen before confirming, so cancelling the picker never disturbs a running
+        // job.
+        if (!await PrepareForNewFilesAsync())
+        {
+            return;
+        }
+
+        await ViewModel.AddFilesAsync([result.Value]);
+    }
+
+    private async Task<bool> ConfirmNewJobAsync()
+    {
+        // With no dialog window there is nowhere to show the independent prompt, so the user only
+        // sees a blocked notice and the new files are refused.
+        if (App.DialogWindow == null)
+        {
+            await _dialogService.ShowWarningConfirmationAsync(
+                Words.Warning,
+                Labels.DocumentActiveJobBlocked,
+                Labels.AlertCancel,
+                "Warning");
+            return false;
+        }
+
+        try
+        {
+            var dialog = new IndependentConfirmationDialog();
+            var (result, acknowledged) = await dialog.ShowWarningAsync(
+                Words.Warning,
+                Labels.DocumentActiveJobWarning,
+                Labels.AlertCancel,
+                Labels.AlertAcknowledge);
+
+            // Once acknowledged, the dialog window is brought back even if the user cancelled. It
+            // is restored from minimized and activated only when the user also chose Acknowledge.
+            if (acknowledged)
+            {
+                _dialogActivationTimestamp = DateTimeOffset.UtcNow;
+                if (!App.DialogWindow.IsVisible)
+                {
+                    App.DialogWindow.Show();
+                }
+                if (string.Equals(result, Labels.AlertAcknowledge, StringComparison.Ordinal))
+                {
+                    if (App.DialogWindow.IsMinimized)
+                        App.DialogWindow.Restore();
+                    App.DialogWindow.Activate();
+                }
+            }
+            else
+            {
+                if (string.Equals(result, Labels.AlertAcknowledge, StringComparison.Ordinal))
+                {
+                    App.DialogWindow.Activate();
+                }
+            }
+
+            // Only the Acknowledge button counts as consent. Ticking the acknowledgement box
+            // without that button still returns false.
+            return string.Equals(result, Labels.AlertAcknowledge, StringComparison.Ordinal);
+        }
+        catch (Exception ex)
+        {
+            // If the independent dialog fails, the page falls back to the in-page confirmation so
+            // the user can still approve replacing the job.
+            System.Diagnostics.Debug.WriteLine($"[ShipmentPage] Failed to show independent warning dialog: {ex.Message}");
+            
+            return await _dialogService.ShowWarningConfirmationAsync(
+                Words.Warning,
+                Labels.DocumentActiveJobWarning,
+                Labels.AlertCancel);
+        }
+    }
+
+    internal async Task<bool> PrepareForNewFilesAsync()
+    {
+        // No confirmation is needed when uploading is allowed or no job is running. Otherwise the
+        // running job is reset only after the user agrees, and before any files are added.
+        if (ViewModel.ViewState.CanUploadDocument || !ViewModel.ViewState.HasActiveJob)
+        {
+            return true;
+        }
+
+        if (!await ConfirmNewJobAsync())
+        {
+            return false;
+        }
+
+        ViewModel.ResetJobState();
+        return true;
+    }
+
+    internal async Task HandleDroppedFilesAsync(IReadOnlyList<string> filePaths)
+    {
+        // Files with unsupported extensions are dropped silently. An error appears only when none
+        // are left.
+        var validFiles = filePaths
+            .Where(FileUploadValidator.HasSupportedExtension)
+            .ToList();
+
+        if (validFiles.Count == 0)
+        {
+            await _dialogService.ShowErrorAsync(Words.Error, Labels.NoSupportedFilesShort);
+            return;
+        }
+
+        if (!await PrepareForNewFilesAsync())
+        {
+            return;
+        }
+
+        await ViewModel.AddFilesAsync(validFiles);
+    }
+
+    private void OnWorkflowHintClosed(InfoBar sender, object args)
+    {
+        ViewModel.ViewState.IsWorkflowHintDismissed = true;
+    }
+
+    private void OnDocumentRowLoading(object sender, CommunityToolkit.WinUI.UI.Controls.DataGridRowEventArgs e)
+    {
+        if (e.Row.DataContext is DocumentModel doc)
+        {
+            // Row numbers start at 1 and are refreshed each time a row loads, e.g. index 0 shows
+            // as 1.
+            doc.RowNumber = e.Row.GetIndex() + 1;
+        }
+
+        // Rows are recycled, so the background is reset to null for rows that need no attention;
+        // otherwise an old tint would carry over.
+        if (e.Row.DataContext is DocumentModel model && model.RequiresAttention)
+        {
+            e.Row.Background = (SolidColorBrush)Application.Current.Resources["SystemFillColorCautionBackgroundBrush"];
+        }
+        else
+        {
+            e.Row.Background = null;
+        }
+    }
+
+    private void OnDragOver(object sender, DragEventArgs e)
+    {
+        if (e.DataView.Contains(StandardDataFormats.StorageItems))
+        {
+            e.AcceptedOperation = DataPackageOperation.Copy;
+            // The overlay stays visible only during a file drag. Drop and DragLeave set it back to
+            // 0.
+            DragDropOverlay.Opacity = 0.15;
+            e.DragUIOverride.Caption = Labels.AddDocumentsCaption;
+            e.DragUIOverride.IsCaptionVisible = true;
+            e.DragUIOverride.IsContentVisible = true;
+            e.DragUIOverride.IsGlyphVisible = true;
+        }
+        else
+        {
+            e.AcceptedOperation = DataPackageOperation.None;
+        }
+        e.Handled = true;
+    }
+
+    private async void OnDrop(object sender, DragEventArgs e)
+    {
+        DragDropOverlay.Opacity = 0;
+        if (e.DataView.Contains(StandardDataFormats.StorageItems))
+        {
+            var items = await e.DataView.GetStorageItemsAsync();
+            // Only the first dropped item is used, and only when it is a file; a drop that starts
+            // with a folder adds nothing, and any items after the first are ignored.
+            if (items is [StorageFile file, ..])
+            {
+                await HandleDroppedFilesAsync([file.Path]);
+            }
+        }
+        e.Handled = true;
+    }
+
+    private void OnDragLeave(object sender, DragEventArgs e)
+    {
+        DragDropOverlay.Opacity = 0;
+        e.Handled = true;
+    }
+}
