@@ -22,7 +22,7 @@ public sealed class CyvoLorBootstrapper : BootstrapperApplication
     /// Under this HKLM key (64-bit view) the values below name the packaged app; if the key or the
     /// AUMID is missing, launching is skipped.
     /// </summary>
-    private const string MsixMarkerKey = @"SOFTWARE\ELREMEX\cyvoLor";
+    private const string MsixMarkerKey = @"SOFTWARE\Muster Logistik GmbH\cyvoLor";
     private const string MsixAumidValue = "AppUserModelId";
     private const string MsixFamilyNameValue = "PackageFamilyName";
 

@@ -34,12 +34,12 @@ public static class ExceptionExtensions {
         while (exception != null) {
             // Level 0 is the outer exception; each inner exception adds one level, so a chain of
             // three prints levels 0, 1 and 2.
-            details.AppendFormat("---- Exception Level {0} ----{1}", level, Environment.NewLine);
-            details.AppendFormat("Type        : {0}{1}", exception.GetType().FullName, Environment.NewLine);
-            details.AppendFormat("Message     : {0}{1}", exception.Message, Environment.NewLine);
-            details.AppendFormat("Source      : {0}{1}", exception.Source, Environment.NewLine);
-            details.AppendFormat("TargetSite  : {0}{1}", exception.TargetSite, Environment.NewLine);
-            details.AppendFormat("StackTrace  : {0}{1}", exception.StackTrace, Environment.NewLine);
+            details.AppendFormat("---- Exception Level {0} ----{1}", level, System.Environment.NewLine);
+            details.AppendFormat("Type        : {0}{1}", exception.GetType().FullName, System.Environment.NewLine);
+            details.AppendFormat("Message     : {0}{1}", exception.Message, System.Environment.NewLine);
+            details.AppendFormat("Source      : {0}{1}", exception.Source, System.Environment.NewLine);
+            details.AppendFormat("TargetSite  : {0}{1}", exception.TargetSite, System.Environment.NewLine);
+            details.AppendFormat("StackTrace  : {0}{1}", exception.StackTrace, System.Environment.NewLine);
 
             // Include Exception.Data dictionary if it has entries
             if (exception.Data != null && exception.Data.Count > 0) {
