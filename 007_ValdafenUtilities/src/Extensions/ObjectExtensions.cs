@@ -110,7 +110,7 @@ public static class ObjectExtensions {
                 objectAsString = objectAsString.Remove(0, 1);
 
         if (houseNumberConversionType == HouseNumberConversionType.AddLeadingZeros) {
-            // Pads to three characters, e.g. "7" becomes "007" and "12A" stays; while the third
+            // Pads to three characters, e.g. "7" becomes "007" and "12A" becomes "012A"; while the third
             // character sorts after '9', such as a letter in "7A" → "07A", another zero is
             // prepended until "007A".
             var str0 = "000";
