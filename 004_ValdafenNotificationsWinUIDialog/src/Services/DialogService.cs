@@ -51,6 +51,32 @@ public class DialogService : IDialogService
         return result == ContentDialogResult.Primary;
     }
 
+    /// <summary>
+    /// Without <paramref name="confirmText"/> only the cancel button shows and the result is always
+    /// false; like <see cref="ShowConfirmationAsync"/> it returns false when nothing can be shown.
+    /// </summary>
+    public async Task<bool> ShowWarningConfirmationAsync(string title, string message, string cancelText, string confirmText = null)
+    {
+        var xamlRoot = GetXamlRoot();
+        if (xamlRoot == null)
+            return false;
+
+        var dialog = new ContentDialog
+        {
+            Title = title,
+            Content = message,
+            CloseButtonText = cancelText,
+            DefaultButton = ContentDialogButton.Close,
+            XamlRoot = xamlRoot
+        };
+
+        if (confirmText != null)
+            dialog.PrimaryButtonText = confirmText;
+
+        var result = await dialog.ShowAsync();
+        return result == ContentDialogResult.Primary;
+    }
+
     private async Task ShowDialogAsync(string title, string message, string closeButtonText)
     {
         var xamlRoot = GetXamlRoot();
