@@ -12,7 +12,7 @@ namespace Valdafen.Utilities.Api.Middlewares;
 /// <summary>
 /// Handle the Errors of the execution of the Http Requests.
 /// </summary>
-internal class PublicExceptionHandlerMiddleware : IExceptionHandler
+public class PublicExceptionHandlerMiddleware : IExceptionHandler
 {
     /// <summary>
     /// The logger for the handling of Exceptions to be used.
