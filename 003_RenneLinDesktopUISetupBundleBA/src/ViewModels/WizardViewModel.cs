@@ -51,16 +51,11 @@ public partial class WizardViewModel : ObservableObject
 
     private WizardPage[] Order => IsUninstall ? UninstallOrder : InstallOrder;
 
-    /// <summary>
-    /// Schaltet auf die Deinstallation um. Laeuft die Ausfuehrung schon, bleibt die Fortschrittsseite stehen.
-    /// </summary>
+    /// <summary>Schaltet auf die Deinstallation um; der Wizard beginnt dann mit der Rueckfrage.</summary>
     public void BeginUninstall()
     {
         IsUninstall = true;
-        if (Page != WizardPage.Progress)
-        {
-            Page = WizardPage.ConfirmRemove;
-        }
+        Page = WizardPage.ConfirmRemove;
     }
 
     public void ShowFinish(bool succeeded, string message)
