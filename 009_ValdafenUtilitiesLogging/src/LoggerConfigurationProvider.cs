@@ -12,6 +12,7 @@ using Serilog.Events;
 using Serilog.Exceptions;
 using Serilog.Sinks.Elasticsearch;
 using System.Reflection;
+using ConfigurationProvider = Valdafen.Utilities.Configuration.Providers.ConfigurationProvider;
 
 namespace Valdafen.Utilities.Logging;
 
@@ -145,9 +146,9 @@ public sealed class LoggerConfigurationProvider
         {
             configuration["ElasticApm:ServiceVersion"] = TryReadApplicationVersion();
             configuration["ElasticApm:ServiceName"] = _applicationName;
-            configuration["ElasticApm:Environment"] = _environmentModeProvider.Mode is Environment.Enums.EnvironmentMode.Production ? "Production" : "Development";
+            configuration["ElasticApm:Environment"] = _environmentModeProvider.Mode is Environment.Enums.EnvironmentMode.Live ? "Production" : "Development";
 
-            configuration["ElasticApm:MetricsInterval"] = "0";
+            configuration["ElasticApm:MetricsIntervalInMilliseconds"] = "0";
             configuration["ElasticApm:CentralConfig"] = "false";
             configuration["ElasticApm:TransactionIgnoreUrls"] = "/swagger*,/_vs*,/_framework*";
         }
@@ -242,7 +243,7 @@ public sealed class LoggerConfigurationProvider
         {
             loggerConfiguration.WriteTo
                 .Elasticsearch(CreateElasticSearchOptions(configuration))
-                .Enrich.WithProperty("Environment", _environmentModeProvider.Mode is Environment.Enums.EnvironmentMode.Production ? "Production" : "Development");
+                .Enrich.WithProperty("Environment", _environmentModeProvider.Mode is Environment.Enums.EnvironmentMode.Live ? "Production" : "Development");
         }
 
         loggerConfiguration.WriteTo.Logger(logger => logger.Filter.ByExcluding(IsElasticDiagnosticEvent)
@@ -378,7 +379,7 @@ public sealed class LoggerConfigurationProvider
             ModifyConnectionSettings = c => c
                 .DisableAutomaticProxyDetection()
                 .BasicAuthentication(username, password),
-            FailureCallback = LoggingFallback,
+            FailureCallback = logEvent => LoggingFallback(logEvent, null),
             EmitEventFailure = EmitEventFailureHandling.WriteToFailureSink | EmitEventFailureHandling.WriteToSelfLog | EmitEventFailureHandling.RaiseCallback
         };
     }

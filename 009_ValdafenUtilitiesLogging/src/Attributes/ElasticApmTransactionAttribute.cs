@@ -3,6 +3,7 @@ using AspectInjector.Broker;
 using Elastic.Apm;
 using Elastic.Apm.Api;
 using Serilog;
+using Target = AspectInjector.Broker.Target;
 
 namespace Valdafen.Utilities.Logging.Attributes;
 

@@ -3,6 +3,7 @@ using Microsoft.Extensions.Configuration;
 using Elastic.Apm.Config;
 using Elastic.Apm.Helpers;
 using Elastic.Apm.Logging;
+using IConfiguration = Microsoft.Extensions.Configuration.IConfiguration;
 
 namespace Valdafen.Utilities.Logging.Configuration;
 
@@ -90,14 +91,14 @@ public class ElasticConfigurationReader(IConfiguration config) : IConfigurationR
     /// <summary>
     /// Gets the collection of allowed activity sources for the OpenTelemetry bridge.
     /// </summary>
-    /// <remarks>If the configuration is missing or empty, the default value defined in <see
-    /// cref="ConfigConsts.DefaultValues.OpenTelemetryBridgeAllowedActivitySources"/> is used.</remarks>
-    public IReadOnlyList<WildcardMatcher> OpenTelemetryBridgeAllowedActivitySources => ReadWildcardList("ElasticApm:OpenTelemetryBridgeAllowedActivitySources") ?? ConfigConsts.DefaultValues.OpenTelemetryBridgeAllowedActivitySources;
+    /// <remarks>If the configuration is missing or empty, the list is empty: the served Elastic.Apm has no
+    /// default for it.</remarks>
+    public IReadOnlyList<WildcardMatcher> OpenTelemetryBridgeAllowedActivitySources => ReadWildcardList("ElasticApm:OpenTelemetryBridgeAllowedActivitySources") ?? [];
 
     /// <summary>
     /// Gets the collection of denied activity sources for OpenTelemetry bridging.
     /// </summary>
-    public IReadOnlyList<WildcardMatcher> OpenTelemetryBridgeDeniedActivitySources => ReadWildcardList("ElasticApm:OpenTelemetryBridgeDeniedActivitySources") ?? ConfigConsts.DefaultValues.OpenTelemetryBridgeDeniedActivitySources;
+    public IReadOnlyList<WildcardMatcher> OpenTelemetryBridgeDeniedActivitySources => ReadWildcardList("ElasticApm:OpenTelemetryBridgeDeniedActivitySources") ?? [];
 
     /// <summary>
     /// Gets a value indicating whether experimental OpenTelemetry sources are enabled for Elastic APM integration.
@@ -259,10 +260,10 @@ public class ElasticConfigurationReader(IConfiguration config) : IConfigurationR
     /// <summary>
     /// Gets a collection of URL patterns for transactions that the agent should ignore when tracing.
     /// </summary>
-    /// <remarks>This property reads the "ElasticApm:TrasactionIgnoreUrls" configuration value and splits it
+    /// <remarks>This property reads the "ElasticApm:TransactionIgnoreUrls" configuration value and splits it
     /// into individual patterns using the comma character as a delimiter. Empty entries are removed from the result. If
     /// no patterns are configured, the returned list is empty.</remarks>
-    public IReadOnlyList<WildcardMatcher> TransactionIgnoreUrls => !string.IsNullOrEmpty(_config["ElasticApm:TrasactionIgnoreUrls"]) ? [.. _config["ElasticApm:TrasactionIgnoreUrls"]!.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(WildcardMatcher.ValueOf)] : System.Array.Empty<WildcardMatcher>();
+    public IReadOnlyList<WildcardMatcher> TransactionIgnoreUrls => !string.IsNullOrEmpty(_config["ElasticApm:TransactionIgnoreUrls"]) ? [.. _config["ElasticApm:TransactionIgnoreUrls"]!.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(WildcardMatcher.ValueOf)] : System.Array.Empty<WildcardMatcher>();
 
     /// <summary>
     /// Gets a collection of name groups used for organizing or filtering transactions in the Elastic APM reader.
@@ -323,7 +324,7 @@ public class ElasticConfigurationReader(IConfiguration config) : IConfigurationR
     /// source.
     /// </summary>
     /// <param name="option">The configuration option to look up. Specifies which setting value is retrieved.</param>
-    public ConfigurationKeyValue Lookup(ConfigurationOption option) => new(option, ConfigurationType.Application, _config[$"ElasticApm:{option}"], "IConfiguration");
+    public ConfigurationKeyValue Lookup(string option) => new(option, _config[$"ElasticApm:{option}"], "IConfiguration");
 
     /// <summary>
     /// Reads a comma-separated configuration value and converts it into a list of wildcard matchers.
@@ -341,7 +342,7 @@ public class ElasticConfigurationReader(IConfiguration config) : IConfigurationR
         // ServerUrls read through GetSection is not picked up here.
         var value = _config[key];
         // Missing, empty and whitespace-only values all return null rather than an empty list.
-        // This is what lets the callers use "??" to fall back to the ConfigConsts defaults. If
+        // This is what lets the callers use "??" to fall back to their defaults. If
         // this returned an empty list instead, a blank entry such as "   " in a settings file
         // would silently replace the default allowed or denied activity sources with nothing.
         if (string.IsNullOrWhiteSpace(value))

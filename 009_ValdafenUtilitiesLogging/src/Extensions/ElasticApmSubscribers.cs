@@ -5,12 +5,12 @@ using Elastic.Apm.DiagnosticSource;
 using Elastic.Apm.Elasticsearch;
 using Elastic.Apm.EntityFrameworkCore;
 using Elastic.Apm.GrpcClient;
-using Elastic.Apm.Instrumentations.SqlClient;
+using Elastic.Apm.SqlClient;
 
 namespace Valdafen.Utilities.Logging.Extensions;
 
 /// <summary>
-/// Subscribers passed to AddElasticApm by the host extensions; this set is broader than the two
+/// Subscribers the host extensions subscribe the agent to; this set is broader than the two
 /// that Setup subscribes directly.
 /// </summary>
 internal static class ElasticApmSubscribers

@@ -1,7 +1,9 @@
+using Elastic.Apm;
 using Elastic.Apm.Extensions.Hosting;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using Valdafen.Utilities.Logging.Configuration;
 using Valdafen.Utilities.Logging.Extensions;
 using Serilog;
 
@@ -22,7 +24,8 @@ public static class LoggerHostApplicationBuilderExtensions
 
         if (IsElasticLoggingEnabled(configuration))
         {
-            builder.Services.AddElasticApm(ElasticApmSubscribers.All());
+            if (!Agent.IsConfigured) Agent.Setup(new AgentComponents(configurationReader: new ElasticConfigurationReader(configuration)));
+            Agent.Subscribe(ElasticApmSubscribers.All());
         }
     }
 
@@ -36,7 +39,8 @@ public static class LoggerHostApplicationBuilderExtensions
 
         if (IsElasticLoggingEnabled(builder.Configuration))
         {
-            builder.Services.AddElasticApm(ElasticApmSubscribers.All());
+            if (!Agent.IsConfigured) Agent.Setup(new AgentComponents(configurationReader: new ElasticConfigurationReader(builder.Configuration)));
+            Agent.Subscribe(ElasticApmSubscribers.All());
         }
     }
 

@@ -1,8 +1,10 @@
+using Elastic.Apm;
 using Elastic.Apm.Extensions.Hosting;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
+using Valdafen.Utilities.Logging.Configuration;
 using Valdafen.Utilities.Logging.Extensions;
 using Serilog;
 
@@ -34,7 +36,8 @@ public static class LoggerHostBuilderExtensions
 
                 if (IsElasticLoggingEnabled(configuration))
                 {
-                    services.AddElasticApm(ElasticApmSubscribers.All());
+                    if (!Agent.IsConfigured) Agent.Setup(new AgentComponents(configurationReader: new ElasticConfigurationReader(configuration)));
+                    Agent.Subscribe(ElasticApmSubscribers.All());
                 }
             });
     }
@@ -58,7 +61,8 @@ public static class LoggerHostBuilderExtensions
 
             if (IsElasticLoggingEnabled(context.Configuration))
             {
-                services.AddElasticApm(ElasticApmSubscribers.All());
+                if (!Agent.IsConfigured) Agent.Setup(new AgentComponents(configurationReader: new ElasticConfigurationReader(context.Configuration)));
+                Agent.Subscribe(ElasticApmSubscribers.All());
             }
         });
     }
