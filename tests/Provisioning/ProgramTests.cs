@@ -1,3 +1,5 @@
+extern alias Provisioning;
+
 using System.Diagnostics;
 
 namespace RenneLin.Desktop.Tests.Provisioning;
@@ -29,6 +31,6 @@ public class ProgramTests
     [InlineData(null, null)]
     public void ToPackageFamilyName_KeepsNameAndPublisherOfAFullName(string? fullName, string? expected)
     {
-        Assert.Equal(expected, Program.ToPackageFamilyName(fullName));
+        Assert.Equal(expected, Provisioning::Program.ToPackageFamilyName(fullName));
     }
 }
