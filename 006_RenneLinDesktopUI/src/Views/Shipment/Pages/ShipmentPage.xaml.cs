@@ -1,11 +1,16 @@
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
+using Microsoft.UI.Xaml.Media.Animation;
+using Microsoft.UI.Xaml.Navigation;
 using RenneLin.Desktop.I18n;
 using RenneLin.Desktop.I18n.Labels;
 using RenneLin.Desktop.I18n.Words;
+using RenneLin.Desktop.Views.Shipment.Modules.Settings.Enums;
+using RenneLin.Desktop.Views.Shipment.Modules.Settings.Provider;
 using RenneLin.Desktop.Views.Shipment.Modules.Shipment.Models;
 using RenneLin.Desktop.Views.Shipment.Modules.Shipment.Validation;
+using RenneLin.Desktop.Views.Shipment.Modules.Shipment.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +23,7 @@ using Microsoft.UI.Windowing;
 using RenneLin.Desktop.Configuration;
 using RenneLin.Desktop.UI.Controls;
 using RenneLin.Desktop.UI.Utilities;
-using Valdafen.Notifications.WinUI.Dialog.Abstractions;
+using Valdafen.Notifications.WinUI.Dialog.Abstractions.Contracts;
 using Windows.Graphics;
 using Windows.Graphics.Imaging;
 using Windows.Storage;
@@ -28,6 +33,183 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages;
 public sealed partial class ShipmentPage : Page
 {
     private static readonly TimeSpan JobDetailsAnimationDuration = TimeSpan.FromMilliseconds(180);
+
+    /// <summary>
+    /// Item order of the print-mode and colour-mode combo boxes; a selected index maps back to the
+    /// value at the same position.
+    /// </summary>
+    private static readonly PrintMode[] PrintModes = Enum.GetValues<PrintMode>();
+    private static readonly ColorMode[] ColorModes = Enum.GetValues<ColorMode>();
+
+    private readonly IDialogService _dialogService;
+    private readonly FileService _fileService;
+
+    /// <summary>
+    /// When the dialog window was last brought back after the user acknowledged the running-job
+    /// warning.
+    /// </summary>
+    private DateTimeOffset _dialogActivationTimestamp;
+
+    public ShipmentPage()
+    {
+        ViewModel = App.GetService<ShipmentViewModel>();
+        _dialogService = App.GetService<IDialogService>();
+        _fileService = App.GetService<FileService>();
+
+        // The constructor runs on the UI thread, so this captures that thread's context. When none
+        // is present, the view model is left without one.
+        var uiContext = System.Threading.SynchronizationContext.Current;
+
+        if (uiContext is not null)
+        {
+            ViewModel.SetUiContext(uiContext);
+        }
+
+        InitializeComponent();
+
+        PrintModeComboBox.ItemsSource = PrintModes.Select(x => (object)x).ToList();
+        ColorModeComboBox.ItemsSource = ColorModes.Select(x => (object)x).ToList();
+        PageSizeComboBox.ItemsSource = ViewModel.ViewState.PageSizeOptions.Select(x => (object)x).ToList();
+
+        // The user's default colour and print modes arrive after the await; the combo boxes follow
+        // through OnViewStatePropertyChanged.
+        _ = ViewModel.InitializeSettingsAsync(App.GetService<SettingsProvider>());
+    }
+
+    protected override void OnNavigatedTo(NavigationEventArgs e)
+    {
+        base.OnNavigatedTo(e);
+        ViewModel.ViewState.PropertyChanged += OnViewStatePropertyChanged;
+        SyncComboBoxes();
+
+        // A document handed in by the app joins the selection like a picked file.
+        if (e.Parameter is DocumentLaunchParameter launchParameter)
+        {
+            ViewModel.StageIncomingDocument(launchParameter.FilePath, launchParameter.DocumentName);
+        }
+    }
+
+    protected override void OnNavigatedFrom(NavigationEventArgs e)
+    {
+        // The view model outlives the page, so its state must not keep calling into it.
+        ViewModel.ViewState.PropertyChanged -= OnViewStatePropertyChanged;
+        base.OnNavigatedFrom(e);
+    }
+
+    private void OnViewStatePropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        if (e.PropertyName is nameof(ViewStateModel.PrintMode) or nameof(ViewStateModel.ColorMode)
+            or nameof(ViewStateModel.SelectedPageSize))
+        {
+            SyncComboBoxes();
+        }
+    }
+
+    /// <summary>
+    /// Selects by index, so a value equal to the current one raises no SelectionChanged and the
+    /// handlers below never write back a value the state already has.
+    /// </summary>
+    private void SyncComboBoxes()
+    {
+        PrintModeComboBox.SelectedIndex = Array.IndexOf(PrintModes, ViewModel.ViewState.PrintMode);
+        ColorModeComboBox.SelectedIndex = Array.IndexOf(ColorModes, ViewModel.ViewState.ColorMode);
+        PageSizeComboBox.SelectedIndex = Array.IndexOf(ViewModel.ViewState.PageSizeOptions, ViewModel.ViewState.SelectedPageSize);
+    }
+
+    private void OnPrintModeChanged(object sender, SelectionChangedEventArgs e)
+    {
+        if (PrintModeComboBox.SelectedIndex >= 0)
+        {
+            ViewModel.ViewState.PrintMode = PrintModes[PrintModeComboBox.SelectedIndex];
+        }
+    }
+
+    private void OnColorModeChanged(object sender, SelectionChangedEventArgs e)
+    {
+        if (ColorModeComboBox.SelectedIndex >= 0)
+        {
+            ViewModel.ViewState.ColorMode = ColorModes[ColorModeComboBox.SelectedIndex];
+        }
+    }
+
+    private void OnPageSizeChanged(object sender, SelectionChangedEventArgs e)
+    {
+        if (PageSizeComboBox.SelectedItem is int size)
+        {
+            ViewModel.ViewState.SelectedPageSize = size;
+        }
+    }
+
+    private void OnCopyJobId(object sender, RoutedEventArgs e)
+    {
+        if (ViewModel.ViewState.CurrentJobId is not { } jobId)
+        {
+            return;
+        }
+
+        var package = new DataPackage();
+        package.SetText(jobId.ToString());
+        Clipboard.SetContent(package);
+    }
+
+    /// <summary>
+    /// Checked and Unchecked both land here, also when automation expands or collapses the chip,
+    /// so the panel and the announced expand state always follow IsChecked.
+    /// </summary>
+    private void OnJobDetailsChipToggled(object sender, RoutedEventArgs e)
+    {
+        var isExpanded = JobDetailsChip.IsChecked == true;
+        JobDetailsPanel.Visibility = isExpanded ? Visibility.Visible : Visibility.Collapsed;
+
+        if (isExpanded)
+        {
+            var animation = new DoubleAnimation
+            {
+                From = 0,
+                To = 1,
+                Duration = new Duration(JobDetailsAnimationDuration),
+            };
+            Storyboard.SetTarget(animation, JobDetailsPanel);
+            Storyboard.SetTargetProperty(animation, "Opacity");
+            var storyboard = new Storyboard();
+            storyboard.Children.Add(animation);
+            storyboard.Begin();
+        }
+
+        JobDetailsChip.RaiseExpandCollapseStateChanged(isExpanded);
+    }
+
+    private void OnRemoveSelectedFile(object sender, RoutedEventArgs e)
+    {
+        if (sender is Button { CommandParameter: SelectedFileModel file })
+        {
+            ViewModel.RemoveSelectedFileCommand.Execute(file);
+        }
+    }
+
+    private async void OnShowDocument(object sender, RoutedEventArgs e)
+    {
+        if (sender is Button { Tag: long documentId })
+        {
+            await ViewModel.ShowDocumentCommand.ExecuteAsync(documentId);
+        }
+    }
+
+    private async void OnShowDocumentPostage(object sender, RoutedEventArgs e)
+    {
+        if (sender is Button { Tag: long documentId })
+        {
+            await ViewModel.ShowDocumentPostageCommand.ExecuteAsync(documentId);
+        }
+    }
+
+    private async void OnConfirmDocument(object sender, RoutedEventArgs e)
+    {
+        if (sender is Button { Tag: long documentId })
+        {
+            await ViewModel.ConfirmDocumentCommand.ExecuteAsync(documentId);
+        }
+    }
 
     private async void OnSelectDocument(object sender, RoutedEventArgs e)
     {
