@@ -9,4 +9,4 @@ namespace RenneLin.Desktop.Views.Shipment.Modules.Shipment.Queries;
 /// Query that retrieves all details of a specified job
 /// </summary>
 /// <param name="JobId">The unique identifier of the job to retrieve.</param>
-public record GetJobDetailsByIdQuery(string JobId) : IRequest<ResponseJobInfo>;
+public record GetJobDetailsByIdQuery(long JobId) : IRequest<ResponseJobInfo>;

@@ -1108,7 +1108,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
     {
         foreach (var job in ViewState.JobState.Jobs)
         {
-            job.Attributes = response.Attributes;
+            job.Attributes = new(response.Attributes);
         }
     }
 

@@ -1,0 +1,30 @@
+using cyvoLor.External.Rest.Client;
+using MediatR;
+using RenneLin.Desktop.Views.Shipment.Modules.Shipment.Provider;
+
+namespace RenneLin.Desktop.Views.Shipment.Modules.Shipment.Queries;
+
+public sealed class ShowDocumentQueryHandler : IRequestHandler<ShowDocumentQuery, string>
+{
+    private readonly IDocProcessingService _documentClient;
+    private readonly BearerTokenProvider _tokenProvider;
+
+    public ShowDocumentQueryHandler(IDocProcessingService documentClient, BearerTokenProvider tokenProvider)
+    {
+        _documentClient = documentClient;
+        _tokenProvider = tokenProvider;
+    }
+
+    public async Task<string> Handle(ShowDocumentQuery request, CancellationToken cancellationToken)
+    {
+        var token = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
+        if (string.IsNullOrWhiteSpace(token))
+        {
+            throw new InvalidOperationException("Es konnte kein Authentifizierungs Token angefordert werden.");
+        }
+
+        var file = await _documentClient.GetDocumentGeneratedPDFFileAsync(token, request.DocumentId, cancellationToken);
+
+        return await DocumentFileOpener.OpenAsync(file, request.DocumentId, cancellationToken);
+    }
+}
