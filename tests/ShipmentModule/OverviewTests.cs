@@ -30,7 +30,8 @@ public class OverviewTests
 
     private SearchJobDetailsQuery LastQuery => _mediator.Sent.OfType<SearchJobDetailsQuery>().Last();
 
-    private long[] ShownIds => State.Jobs.Select(job => job.Id).ToArray();
+    // A string, not a long[]: AspectInjector rewrites this assembly and breaks constant spans of long.
+    private string ShownIds => string.Join(",", State.Jobs.Select(job => job.Id));
 
     [Fact]
     public async Task Loads_the_last_28_days_without_deleted_jobs_newest_first()
@@ -40,7 +41,7 @@ public class OverviewTests
         await _viewModel.InitializeAsync();
 
         Assert.InRange(LastQuery.DateFrom, DateTime.Now.AddDays(-28).AddMinutes(-1), DateTime.Now.AddDays(-28).AddMinutes(1));
-        Assert.Equal([3L, 1L], ShownIds);
+        Assert.Equal("3,1", ShownIds);
         Assert.Equal(2, State.TotalJobsCount);
         Assert.Equal(2, State.TotalDocumentsCount);
         Assert.True(State.ShouldShowJobsList);
@@ -55,17 +56,17 @@ public class OverviewTests
         await _viewModel.InitializeAsync();
 
         State.SelectedStateFilter = StateFilter.Error;
-        Assert.Equal([2L], ShownIds);
+        Assert.Equal("2", ShownIds);
 
         State.SelectedStateFilter = StateFilter.All;
         State.SearchText = " RECHNUNG ";
-        Assert.Equal([1L], ShownIds);
+        Assert.Equal("1", ShownIds);
 
         State.SearchText = "hamburg";
-        Assert.Equal([2L], ShownIds);
+        Assert.Equal("2", ShownIds);
 
         State.SearchText = "7";
-        Assert.Equal([7L], ShownIds);
+        Assert.Equal("7", ShownIds);
 
         State.SearchText = "nichts";
         Assert.Empty(State.Jobs);
@@ -111,7 +112,7 @@ public class OverviewTests
 
         State.SelectedStateFilter = StateFilter.Error;
         Assert.Equal(1, State.CurrentPage);
-        Assert.Equal([1L, 2L, 3L, 4L, 5L], ShownIds);
+        Assert.Equal("1,2,3,4,5", ShownIds);
         Assert.Equal(1, State.TotalPages);
 
         State.SelectedStateFilter = StateFilter.All;
