@@ -172,7 +172,8 @@ internal sealed class CyvoLorService
 
     public CustomerDetails CreateCustomer(Customer caller, CustomerDetails details)
     {
-        Access(caller, "", adminOnly: true);
+        if (!caller.IsAdmin)
+            throw new StubException(403, "Nur Administratoren dürfen Kunden anlegen.");
         var number = string.IsNullOrWhiteSpace(details.CustomerNumber)
             ? (_customers.Keys.Select(k => long.TryParse(k, out var n) ? n : 0).DefaultIfEmpty(10000).Max() + 1).ToString()
             : details.CustomerNumber;
