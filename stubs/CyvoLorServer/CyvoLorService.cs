@@ -222,8 +222,9 @@ internal sealed class CyvoLorService
 
     public Job CreateJob(Customer caller, Dictionary<string, string>? attributes)
     {
-        var job = new Job { Id = _nextJobId++, Owner = caller.Details.CustomerNumber };
+        var job = new Job { Owner = caller.Details.CustomerNumber };
         SetAttributes(job, attributes);
+        job.Id = _nextJobId++;
         return _jobs[job.Id] = job;
     }
 

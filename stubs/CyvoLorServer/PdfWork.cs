@@ -96,7 +96,7 @@ internal static partial class PdfWork
         page.NewContentStreamAfter();
         // DIN 5008 address window: 20 mm from the left edge, 45 to 90 mm from the top, 85 mm wide.
         page.DrawRectangle(new PdfPoint(57, size.Height - 255), 241, 128);
-        page.AddText(Latin1(postage), 8, new PdfPoint(size.Width - 220, size.Height - 40), font);
+        page.AddText(Printable(postage), 8, new PdfPoint(size.Width - 220, size.Height - 40), font);
         return builder.Build();
     }
 
@@ -125,7 +125,7 @@ internal static partial class PdfWork
                 page = builder.AddPage(PageSize.A4);
                 y = page.PageSize.Height - 60;
             }
-            var text = Latin1(string.Concat(paragraph.Descendants(w + "t").Select(t => t.Value)));
+            var text = Printable(string.Concat(paragraph.Descendants(w + "t").Select(t => t.Value)));
             if (text.Trim().Length > 0)
                 page.AddText(text, 11, new PdfPoint(60, y), font);
             y -= 14;
@@ -133,8 +133,13 @@ internal static partial class PdfWork
         return builder.Build();
     }
 
-    /// <summary>The standard Helvetica font only writes Latin-1 characters.</summary>
-    private static string Latin1(string text) => new(text.Select(c => c == '\t' ? ' ' : c is >= ' ' and <= 'ÿ' ? c : '?').ToArray());
+    /// <summary>PdfPig's standard Helvetica writes ASCII and ß only: umlauts are spelled out, anything else becomes '?'.</summary>
+    private static string Printable(string text) => string.Concat(text.Select(c => c switch
+    {
+        'ä' => "ae", 'ö' => "oe", 'ü' => "ue", 'Ä' => "Ae", 'Ö' => "Oe", 'Ü' => "Ue", '\t' => " ",
+        >= ' ' and <= '~' or 'ß' => c.ToString(),
+        _ => "?"
+    }));
 
     [GeneratedRegex(@"^(\d{5})\s+(\p{L}[\p{L} .\-]*)$")]
     private static partial Regex ZipCity();

@@ -180,6 +180,25 @@ public sealed class CyvoLorServerTests(CyvoLorServerFixture server) : IClassFixt
     }
 
     [Fact]
+    public async Task GetDocumentFileWithMark_GivesTheLettersFirstPageWithThePostageMark()
+    {
+        var token = await Token();
+        var job = await NewJob(token);
+        await _jobs.AddSplitOnFixedPageFileToProcessAsync(token, job.Id, new RequestProcessSplitOnFixedPageFileInfo
+        {
+            Document = Pdf("serie.pdf", ["Brief A", .. Addressed], ["Brief B", .. Addressed]),
+            PageNumber = 1
+        });
+
+        var file = await _documents.GetDocumentFileWithMarkAsync(token, (await Processed(token, job.Id)).Documents.Last().Id);
+
+        using var pdf = PdfDocument.Open(Convert.FromBase64String(file.FileContent));
+        Assert.Equal(1, pdf.NumberOfPages);
+        Assert.Contains("Brief B", string.Join(" ", pdf.GetPage(1).GetWords().Select(w => w.Text)));
+        Assert.Contains("Einschreiben", pdf.GetPage(1).Text);
+    }
+
+    [Fact]
     public async Task ChangeJobAttributes_KeepsTheOthers_AndRefusesABadValue()
     {
         var token = await Token();
