@@ -1,7 +1,9 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.UI.Xaml.Controls;
 using RenneLin.Desktop.UI.Views.Shipment.Tour.Models;
+using RenneLin.Desktop.UI.Views.Shipment.Pages;
 using RenneLin.Desktop.UI.Views.Shipment.Tour.Provider;
+using RenneLin.Desktop.UI.Windows.Shipment;
 
 namespace RenneLin.Desktop.UI.Views.Shipment.Tour;
 
@@ -180,114 +182,114 @@ public partial class OnboardingTourGuide : ObservableObject
     }
 
     /// <summary>
-    /// Order of this list is the tour order; each step names the page, the target element and
-    /// fallback element names as MainWindow member names via nameof, so renaming an element breaks
-    /// the build rather than the tour. Titles and content are lambdas so the text is read at
-    /// display time.
+    /// Order of this list is the tour order; each step names the page by its class and the target
+    /// and fallback elements as members of ShipmentWindow or the page via nameof, so renaming an
+    /// element breaks the build rather than the tour. Titles and content are lambdas so the text is
+    /// read at display time.
     /// </summary>
     private static List<TourStepModel> BuildSteps() =>
     [
         new(
             "welcome",
-            nameof(MainWindow.Shipment),
-            nameof(MainWindow.ShipmentNavItem),
+            nameof(ShipmentPage),
+            nameof(ShipmentWindow.ShipmentNavItem),
             () => I18n.Tour.TourTexts.WelcomeTitle,
             () => I18n.Tour.TourTexts.WelcomeContent,
             "\uE80F",
             TeachingTipPlacementMode.RightTop,
-            [nameof(MainWindow.NavigationViewControl)]),
+            [nameof(ShipmentWindow.NavigationViewControl)]),
         new(
             "document_upload",
-            nameof(MainWindow.Shipment),
-            nameof(MainWindow.DocumentCard),
+            nameof(ShipmentPage),
+            nameof(ShipmentPage.DocumentCard),
             () => I18n.Tour.TourTexts.DocumentUploadTitle,
             () => I18n.Tour.TourTexts.DocumentUploadContent,
             "\uE8E5",
             TeachingTipPlacementMode.Right,
-            [nameof(MainWindow.DokumentLabel)]),
+            [nameof(ShipmentPage.DokumentLabel)]),
         new(
             "letter_type",
-            nameof(MainWindow.Shipment),
-            nameof(MainWindow.LetterTypeCard),
+            nameof(ShipmentPage),
+            nameof(ShipmentPage.LetterTypeCard),
             () => I18n.Tour.TourTexts.LetterTypeTitle,
             () => I18n.Tour.TourTexts.LetterTypeContent,
             "\uE8A1",
             TeachingTipPlacementMode.Right,
-            [nameof(MainWindow.DocumentCard)]),
+            [nameof(ShipmentPage.DocumentCard)]),
         new(
             "print_settings",
-            nameof(MainWindow.Shipment),
-            nameof(MainWindow.PrintSettingsCard),
+            nameof(ShipmentPage),
+            nameof(ShipmentPage.PrintSettingsCard),
             () => I18n.Tour.TourTexts.PrintSettingsTitle,
             () => I18n.Tour.TourTexts.PrintSettingsContent,
             "\uE749",
             TeachingTipPlacementMode.Right,
-            [nameof(MainWindow.LetterTypeCard)]),
+            [nameof(ShipmentPage.LetterTypeCard)]),
         new(
             "collection_area",
-            nameof(MainWindow.Shipment),
-            nameof(MainWindow.SelectedFilesPanel),
+            nameof(ShipmentPage),
+            nameof(ShipmentPage.SelectedFilesPanel),
             () => I18n.Tour.TourTexts.CollectionAreaTitle,
             () => I18n.Tour.TourTexts.CollectionAreaContent,
             "\uE8B7",
             TeachingTipPlacementMode.Left,
-            [nameof(MainWindow.UploadButton)],
-            TourDemoState: TourDemoState.SelectedFiles),
+            [nameof(ShipmentPage.UploadButton)],
+            RequiredDemoState: TourDemoState.SelectedFiles),
         new(
             "job_header",
-            nameof(MainWindow.Shipment),
-            nameof(MainWindow.JobInfoBanner),
+            nameof(ShipmentPage),
+            nameof(ShipmentPage.JobInfoBanner),
             () => I18n.Tour.TourTexts.JobHeaderTitle,
             () => I18n.Tour.TourTexts.JobHeaderContent,
             "\uE7C1",
             TeachingTipPlacementMode.Bottom,
-            [nameof(MainWindow.JobDetailsChip)],
-            TourDemoState: TourDemoState.JobWithDocuments),
+            [nameof(ShipmentPage.JobDetailsChip)],
+            RequiredDemoState: TourDemoState.JobWithDocuments),
         new(
             "documents_table",
-            nameof(MainWindow.Shipment),
-            nameof(MainWindow.DocumentsDataGrid),
+            nameof(ShipmentPage),
+            nameof(ShipmentPage.DocumentsDataGrid),
             () => I18n.Tour.TourTexts.DocumentsTableTitle,
             () => I18n.Tour.TourTexts.DocumentsTableContent,
             "\uE8A5",
             TeachingTipPlacementMode.Left,
-            [nameof(MainWindow.JobInfoBanner)],
-            TourDemoState: TourDemoState.JobWithDocuments),
+            [nameof(ShipmentPage.JobInfoBanner)],
+            RequiredDemoState: TourDemoState.JobWithDocuments),
         new(
             "overview",
-            nameof(MainWindow.Overview),
-            nameof(MainWindow.OverviewNavItem),
+            nameof(OverviewPage),
+            nameof(ShipmentWindow.OverviewNavItem),
             () => I18n.Tour.TourTexts.OverviewTitle,
             () => I18n.Tour.TourTexts.OverviewContent,
             "\uE9F9",
             TeachingTipPlacementMode.RightTop,
-            [nameof(MainWindow.JobsScrollViewer)]),
+            [nameof(OverviewPage.JobsScrollViewer)]),
         new(
             "overview_filter",
-            nameof(MainWindow.Overview),
-            nameof(MainWindow.FilterLabel),
+            nameof(OverviewPage),
+            nameof(OverviewPage.FilterLabel),
             () => I18n.Tour.TourTexts.OverviewFilterTitle,
             () => I18n.Tour.TourTexts.OverviewFilterContent,
             "\uE721",
             TeachingTipPlacementMode.Bottom,
-            [nameof(MainWindow.JobsScrollViewer)]),
+            [nameof(OverviewPage.JobsScrollViewer)]),
         new(
             "settings",
-            nameof(MainWindow.Settings),
-            nameof(MainWindow.SettingsNavItem),
+            nameof(SettingsPage),
+            nameof(ShipmentWindow.SettingsNavItem),
             () => I18n.Tour.TourTexts.SettingsTitle,
             () => I18n.Tour.TourTexts.SettingsContent,
             "\uE713",
             TeachingTipPlacementMode.RightBottom,
-            [nameof(MainWindow.KundennummerLabel)]),
+            [nameof(SettingsPage.KundennummerLabel)]),
         new(
             "restart_tour",
-            nameof(MainWindow.Settings),
-            nameof(MainWindow.RestartTourCard),
+            nameof(SettingsPage),
+            nameof(SettingsPage.RestartTourCard),
             () => I18n.Tour.TourTexts.RestartTourStepTitle,
             () => I18n.Tour.TourTexts.RestartTourStepContent,
             "\uE72C",
             TeachingTipPlacementMode.Top,
-            [nameof(MainWindow.KundennummerLabel)])
+            [nameof(SettingsPage.KundennummerLabel)])
     ];
 }
