@@ -61,32 +61,6 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
                 await ViewModel.ReleaseDocumentCommand.ExecuteAsync(null);
         }
 
-        private async void ArchiveRendesvousClient_DeleteRequested(object sender, long args)
-        {
-            // The dialog needs a XamlRoot, taken from the sending button. A sender of any other
-            // type is ignored.
-            if (sender is Button btn)
-            {
-                var assetId = args;
-                var dialog = new ContentDialog
-                {
-                    Title = Dialogs.DeleteArchiveDocumentTitle,
-                    Content = Dialogs.DeleteArchiveDocumentContent,
-                    PrimaryButtonText = Labels.Delete,
-                    CloseButtonText = Words.Cancel,
-                    DefaultButton = ContentDialogButton.Close,
-                    XamlRoot = btn.XamlRoot
-                };
-
-                var result = await dialog.ShowAsync();
-
-                if (result == ContentDialogResult.Primary)
-                {
-                    ViewModel.DeleteDocumentCommand.Execute(args);
-                }
-            }
-        }
-
 
         #endregion
 
@@ -129,71 +103,6 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             // button.
             if (await dialog.ShowAsync() == ContentDialogResult.Primary)
                 await ViewModel.DeleteJobCommand.ExecuteAsync(null);
-        }
-
-        private async void Page_Drop(object sender, DragEventArgs e)
-        {
-            // The overlay is hidden first, so it disappears even when reading the dropped items
-            // fails.
-            DragDropOverlay.Opacity = 0;
-
-            try
-            {
-                if (e.DataView.Contains(StandardDataFormats.StorageItems))
-                {
-                    var items = await e.DataView.GetStorageItemsAsync();
-                    // Only files are passed on. Dropped folders are filtered out by
-                    // OfType<StorageFile>.
-                    await HandleDroppedFilesAsync(items.OfType<StorageFile>().Select(item => item.Path).ToList());
-                }
-            }
-            catch (Exception)
-            {
-                await _dialogService.ShowErrorAsync(Words.Error, Notifications.UnknownError);
-            }
-
-            // The drop is marked handled in every outcome, including an empty drop or an error, so
-            // it does not bubble further.
-            e.Handled = true;
-        }
-
-        private async void AddDocuments_Click(object sender, RoutedEventArgs e)
-        {
-            try
-            {
-                var window = App.Host.Services.GetService(typeof(ShipmentWindow)) as Window;
-                if (window is null) return;
-
-                // If preparation returns false, the picker is never shown.
-                if (!await PrepareForNewFilesAsync())
-                    return;
-
-                var picker = new FileOpenPicker(window.AppWindow.Id)
-                {
-                    ViewMode = PickerViewMode.List,
-                    SuggestedStartLocation = PickerLocationId.DocumentsLibrary,
-                };
-
-                // allow multiple pdf or docx files
-                picker.FileTypeFilter.Add(".pdf");
-                picker.FileTypeFilter.Add(".docx");
-
-                var result = await picker.PickMultipleFilesAsync();
-                // The picker returns null or an empty list when the user cancels. In that case
-                // nothing is added.
-                if (result is not null && result.Count > 0)
-                {
-                    // pass all selected local paths to the VM; it will copy them
-                    // into the solicitation folder and create tracking rows
-                    await ViewModel.AddFilesAsync(
-                        [.. result.Select(f => f.Path)]
-                    );
-                }
-            }
-            catch (Exception)
-            {
-                await _dialogService.ShowErrorAsync(Words.Error, Notifications.UnknownError);
-            }
         }
 
         private async void DocumentReview_Click(object sender, RoutedEventArgs e)
