@@ -27,8 +27,9 @@ public class MediatorDouble : DispatchProxy
 public class DialogDouble : IDialogService
 {
     public List<string> Errors { get; } = [];
+    public List<string> Infos { get; } = [];
     public Task ShowErrorAsync(string title, string message) { Errors.Add(message); return Task.CompletedTask; }
-    public Task ShowInfoAsync(string title, string message) => Task.CompletedTask;
+    public Task ShowInfoAsync(string title, string message) { Infos.Add(message); return Task.CompletedTask; }
     public Task<bool> ShowConfirmationAsync(string title, string message) => Task.FromResult(true);
     public Task<bool> ShowWarningConfirmationAsync(string title, string message, string cancelText, string confirmText = null) => Task.FromResult(true);
 }

@@ -25,7 +25,7 @@ public class DpapiSecretStore
         ArgumentNullException.ThrowIfNull(options);
 
         _directory = options.BaseDirectory ?? Path.Combine(
-            System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData),
+            System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create),
             options.AppName,
             options.Purpose);
         _scope = options.Scope == SecretScope.LocalMachine ? DataProtectionScope.LocalMachine : DataProtectionScope.CurrentUser;

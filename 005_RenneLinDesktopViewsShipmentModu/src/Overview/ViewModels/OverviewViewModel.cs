@@ -1,11 +1,13 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
 using cyvoLor.External.Rest.Client.Models;
 using MediatR;
 using RenneLin.Desktop.I18n.Messages.Notifications;
 using RenneLin.Desktop.I18n.Words;
 using RenneLin.Desktop.Views.Shipment.Modules.Overview.Models;
 using RenneLin.Desktop.Views.Shipment.Modules.Overview.Queries;
+using RenneLin.Desktop.Views.Shipment.Modules.Shipment.Messages;
 using RenneLin.Desktop.Views.Shipment.Modules.Shipment.Queries;
 using Valdafen.Notifications.WinUI.Dialog.Abstractions.Contracts;
 using Valdafen.Utilities.Extensions;
@@ -34,6 +36,9 @@ public partial class OverviewViewModel : ObservableObject
         ViewState.PeriodChanged += async (_, _) => await LoadJobs();
 
         ViewState.PagingChanged += (_, _) => ApplyPaging();
+
+        // A job released on the shipment page shows here with its new state.
+        WeakReferenceMessenger.Default.Register<OverviewViewModel, JobDistributedMessage>(this, static (overview, _) => overview.RefreshAsync());
     }
 
     [ObservableProperty] private ViewStateModel _viewState = new();

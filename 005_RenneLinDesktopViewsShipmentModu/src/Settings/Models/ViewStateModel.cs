@@ -10,7 +10,7 @@ public partial class ViewStateModel : ObservableObject
     private string _customerNumber = string.Empty;
 
     [ObservableProperty]
-    [JsonIgnore]
+    [property: JsonIgnore]
     private string _password = string.Empty;
 
     [ObservableProperty]

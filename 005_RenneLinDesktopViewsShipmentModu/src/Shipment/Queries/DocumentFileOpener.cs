@@ -1,10 +1,12 @@
+using System.ComponentModel;
 using System.Diagnostics;
 using cyvoLor.External.Rest.Client.Models;
 
 namespace RenneLin.Desktop.Views.Shipment.Modules.Shipment.Queries;
 
 /// <summary>
-/// Saves a file sent by the service and opens it with the program the OS associates with it.
+/// Saves a file sent by the service and opens it with the program the OS associates with it,
+/// when there is one.
 /// </summary>
 internal static class DocumentFileOpener
 {
@@ -24,7 +26,15 @@ internal static class DocumentFileOpener
 
         await File.WriteAllBytesAsync(path, Convert.FromBase64String(file.FileContent), cancellationToken);
 
-        using var _ = Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
+        try
+        {
+            using var _ = Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
+        }
+        catch (Win32Exception)
+        {
+            // No program to open it (none associated, or off Windows no opener such as xdg-open):
+            // the saved copy and its path remain the answer.
+        }
 
         return path;
     }

@@ -13,7 +13,7 @@ namespace Valdafen.Utilities.Settings.Resolvers
         public LocalAppDataSettingsPathResolver(string appFolderName, string fileName)
         {
             string appDataPath = Path.Combine(
-                System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData),
+                System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create),
                 appFolderName
             );
             Directory.CreateDirectory(appDataPath);
