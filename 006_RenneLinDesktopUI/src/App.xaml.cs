@@ -11,6 +11,7 @@ using RenneLin.Desktop.Views.Shipment.Modules;
 using RenneLin.Desktop.Views.Shipment.Modules.Settings.Provider;
 using Valdafen.Notifications.WinUI.Dialog.Extensions;
 using Valdafen.Notifications.WinUI.Dialog.Services;
+using Valdafen.Utilities.Configuration.Providers;
 using Valdafen.Utilities.Logging.Extensions;
 
 namespace RenneLin.Desktop.UI;
@@ -37,6 +38,8 @@ public partial class App : Application
         // The content root is the program folder, so appsettings.json is found wherever the
         // program was started from.
         var builder = new HostApplicationBuilder(new HostApplicationBuilderSettings { ContentRootPath = AppContext.BaseDirectory });
+        // 009 reads the Elastic.* keys through this provider.
+        ConfigurationProvider.Instance = builder.Configuration;
         builder.AddValdafenLogger();
         builder.Services.AddShipmentModule(builder.Configuration);
         builder.Services.AddDialogService();
