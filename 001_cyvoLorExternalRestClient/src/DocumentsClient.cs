@@ -115,15 +115,7 @@ namespace cyvoLor.External.Rest.Client
         {
             ValidateToken(token);
             ArgumentNullException.ThrowIfNull(requestDocInfo, nameof(requestDocInfo));
-
-            var content = new StringContent(JsonSerializer.Serialize(requestDocInfo), Encoding.UTF8, "application/json");
-            using var request = new HttpRequestMessage(HttpMethod.Post, _baseUrl + "/searchDocDetails");
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
-            request.Content = content;
-            using var response = await _httpClient.SendAsync(request, cancellationToken).ConfigureAwait(false);
-            response.EnsureSuccessStatusCode();
-            var resultObj = await JsonSerializer.DeserializeAsync<CoreResult<ResponseJobInfo>>(await response.Content.ReadAsStreamAsync().ConfigureAwait(false), cancellationToken: cancellationToken).ConfigureAwait(false);
-            return resultObj?.Result ?? new ResponseJobInfo();
+            return await SendAsync<ResponseJobInfo>(token, HttpMethod.Post, "/searchDocDetails", requestDocInfo, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -136,13 +128,7 @@ namespace cyvoLor.External.Rest.Client
         public async Task<ResponseDocumentInfo> GetDocumentDetailsByIdAsync(string token, long docId, CancellationToken cancellationToken = default)
         {
             ValidateToken(token);
-
-            using var request = new HttpRequestMessage(HttpMethod.Get, $"{_baseUrl}/{docId}");
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
-            using var response = await _httpClient.SendAsync(request, cancellationToken).ConfigureAwait(false);
-            response.EnsureSuccessStatusCode();
-            var resultObj = await JsonSerializer.DeserializeAsync<CoreResult<ResponseDocumentInfo>>(await response.Content.ReadAsStreamAsync().ConfigureAwait(false), cancellationToken: cancellationToken).ConfigureAwait(false);
-            return resultObj?.Result ?? new ResponseDocumentInfo();
+            return await SendAsync<ResponseDocumentInfo>(token, HttpMethod.Get, $"/{docId}", null, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -155,13 +141,7 @@ namespace cyvoLor.External.Rest.Client
         public async Task<DocumentEventsResponse> GetDocumentEventsByIdAsync(string token, long docId, CancellationToken cancellationToken = default)
         {
             ValidateToken(token);
-
-            using var request = new HttpRequestMessage(HttpMethod.Get, $"{_baseUrl}/{docId}/events");
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
-            using var response = await _httpClient.SendAsync(request, cancellationToken).ConfigureAwait(false);
-            response.EnsureSuccessStatusCode();
-            var resultObj = await JsonSerializer.DeserializeAsync<CoreResult<DocumentEventsResponse>>(await response.Content.ReadAsStreamAsync().ConfigureAwait(false), cancellationToken: cancellationToken).ConfigureAwait(false);
-            return resultObj?.Result ?? new DocumentEventsResponse();
+            return await SendAsync<DocumentEventsResponse>(token, HttpMethod.Get, $"/{docId}/events", null, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -174,13 +154,7 @@ namespace cyvoLor.External.Rest.Client
         public async Task<FileResponseInfo> GetDocumentGeneratedPDFFileAsync(string token, long docId, CancellationToken cancellationToken = default)
         {
             ValidateToken(token);
-
-            using var request = new HttpRequestMessage(HttpMethod.Get, $"{_baseUrl}/{docId}/generatedFile");
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
-            using var response = await _httpClient.SendAsync(request, cancellationToken).ConfigureAwait(false);
-            response.EnsureSuccessStatusCode();
-            var resultObj = await JsonSerializer.DeserializeAsync<CoreResult<FileResponseInfo>>(await response.Content.ReadAsStreamAsync().ConfigureAwait(false), cancellationToken: cancellationToken).ConfigureAwait(false);
-            return resultObj?.Result ?? new FileResponseInfo();
+            return await SendAsync<FileResponseInfo>(token, HttpMethod.Get, $"/{docId}/generatedFile", null, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -193,13 +167,7 @@ namespace cyvoLor.External.Rest.Client
         public async Task<FileResponseInfo> GetDocumentFileWithMarkAsync(string token, long docId, CancellationToken cancellationToken = default)
         {
             ValidateToken(token);
-
-            using var request = new HttpRequestMessage(HttpMethod.Get, $"{_baseUrl}/{docId}/markedFile");
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
-            using var response = await _httpClient.SendAsync(request, cancellationToken).ConfigureAwait(false);
-            response.EnsureSuccessStatusCode();
-            var resultObj = await JsonSerializer.DeserializeAsync<CoreResult<FileResponseInfo>>(await response.Content.ReadAsStreamAsync().ConfigureAwait(false), cancellationToken: cancellationToken).ConfigureAwait(false);
-            return resultObj?.Result ?? new FileResponseInfo();
+            return await SendAsync<FileResponseInfo>(token, HttpMethod.Get, $"/{docId}/markedFile", null, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -213,15 +181,7 @@ namespace cyvoLor.External.Rest.Client
         {
             ValidateToken(token);
             ArgumentNullException.ThrowIfNull(requestDocInfo, nameof(requestDocInfo));
-
-            var content = new StringContent(JsonSerializer.Serialize(requestDocInfo), Encoding.UTF8, "application/json");
-            using var request = new HttpRequestMessage(HttpMethod.Post, _baseUrl + "/ignored");
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
-            request.Content = content;
-            using var response = await _httpClient.SendAsync(request, cancellationToken).ConfigureAwait(false);
-            response.EnsureSuccessStatusCode();
-            var resultObj = await JsonSerializer.DeserializeAsync<CoreResult<ResponseDocumentInfo>>(await response.Content.ReadAsStreamAsync().ConfigureAwait(false), cancellationToken: cancellationToken).ConfigureAwait(false);
-            return resultObj?.Result ?? new ResponseDocumentInfo();
+            return await SendAsync<ResponseDocumentInfo>(token, HttpMethod.Post, "/ignored", requestDocInfo, cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -235,18 +195,26 @@ namespace cyvoLor.External.Rest.Client
         {
             ValidateToken(token);
             ArgumentNullException.ThrowIfNull(requestDocInfo, nameof(requestDocInfo));
-
-            var content = new StringContent(JsonSerializer.Serialize(requestDocInfo), Encoding.UTF8, "application/json");
-            using var request = new HttpRequestMessage(HttpMethod.Post, _baseUrl + "/deleted");
-            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
-            request.Content = content;
-            using var response = await _httpClient.SendAsync(request, cancellationToken).ConfigureAwait(false);
-            response.EnsureSuccessStatusCode();
-            var resultObj = await JsonSerializer.DeserializeAsync<CoreResult<ResponseDocumentInfo>>(await response.Content.ReadAsStreamAsync().ConfigureAwait(false), cancellationToken: cancellationToken).ConfigureAwait(false);
-            return resultObj?.Result ?? new ResponseDocumentInfo();
+            return await SendAsync<ResponseDocumentInfo>(token, HttpMethod.Post, "/deleted", requestDocInfo, cancellationToken).ConfigureAwait(false);
         }
 
         #region Private Methods
+
+        /// <summary>
+        /// Sendet eine Anfrage mit Bearer-Token (und JSON-Inhalt, falls angegeben) an die Basis-URL und
+        /// liest das Ergebnis aus dem CoreResult; ohne Ergebnis eine leere Instanz
+        /// </summary>
+        private async Task<T> SendAsync<T>(string token, HttpMethod method, string path, object body, CancellationToken cancellationToken) where T : class, new()
+        {
+            using var request = new HttpRequestMessage(method, _baseUrl + path);
+            request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", token);
+            if (body != null)
+                request.Content = new StringContent(JsonSerializer.Serialize(body), Encoding.UTF8, "application/json");
+            using var response = await _httpClient.SendAsync(request, cancellationToken).ConfigureAwait(false);
+            response.EnsureSuccessStatusCode();
+            var resultObj = await JsonSerializer.DeserializeAsync<CoreResult<T>>(await response.Content.ReadAsStreamAsync().ConfigureAwait(false), cancellationToken: cancellationToken).ConfigureAwait(false);
+            return resultObj?.Result ?? new T();
+        }
 
         /// <summary>
         /// Validiert das Authentifizierungstoken
