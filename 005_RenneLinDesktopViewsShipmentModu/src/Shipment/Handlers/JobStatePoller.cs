@@ -56,8 +56,7 @@ public sealed class JobStatePoller : IDisposable
         {
             // Later Start calls, e.g. from a refresh still running, are ignored.
             _isDisposed = true;
-            _timer?.Dispose();
-            _timer = null;
+            Stop();
         }
     }
 
