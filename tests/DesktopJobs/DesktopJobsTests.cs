@@ -17,10 +17,6 @@ using RenneLin.Desktop.Views.Shipment.Modules.Shipment.Provider;
 using RenneLin.Desktop.Views.Shipment.Modules.Shipment.Queries;
 using RenneLin.Desktop.Views.Shipment.Modules.Shipment.ViewModels;
 using UglyToad.PdfPig;
-using UglyToad.PdfPig.Content;
-using UglyToad.PdfPig.Core;
-using UglyToad.PdfPig.Fonts.Standard14Fonts;
-using UglyToad.PdfPig.Writer;
 using Valdafen.Notifications.WinUI.Dialog.Abstractions.Contracts;
 using Valdafen.Utilities.Enums;
 using ShipmentState = RenneLin.Desktop.Views.Shipment.Modules.Shipment.Models.ViewStateModel;
@@ -112,16 +108,8 @@ public sealed class DesktopJobsTests : IDisposable
 
     private string Pdf(string name, params string[][] pages)
     {
-        using var builder = new PdfDocumentBuilder();
-        var font = builder.AddStandard14Font(Standard14Font.Helvetica);
-        foreach (var lines in pages)
-        {
-            var page = builder.AddPage(PageSize.A4);
-            for (var i = 0; i < lines.Length; i++)
-                page.AddText(lines[i], 11, new PdfPoint(60, 700 - 14 * i), font);
-        }
         var path = Path.Combine(_files, name);
-        File.WriteAllBytes(path, builder.Build());
+        File.WriteAllBytes(path, CyvoLorServerFixture.PdfBytes(pages));
         return path;
     }
 

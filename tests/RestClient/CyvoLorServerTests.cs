@@ -25,6 +25,20 @@ public sealed class CyvoLorServerFixture : IAsyncLifetime
     }
 
     public async Task DisposeAsync() => await App.DisposeAsync();
+
+    /// <summary>A PDF with one page per entry, each showing its lines top down.</summary>
+    public static byte[] PdfBytes(string[][] pages)
+    {
+        using var builder = new PdfDocumentBuilder();
+        var font = builder.AddStandard14Font(Standard14Font.Helvetica);
+        foreach (var lines in pages)
+        {
+            var page = builder.AddPage(PageSize.A4);
+            for (var i = 0; i < lines.Length; i++)
+                page.AddText(lines[i], 11, new PdfPoint(60, 700 - 14 * i), font);
+        }
+        return builder.Build();
+    }
 }
 
 /// <summary>The REST client library's jobs, through its own clients, against the stand-in service.</summary>
@@ -40,18 +54,8 @@ public sealed class CyvoLorServerTests(CyvoLorServerFixture server) : IClassFixt
     private Task<string> Token(int customer = 0) => _auth.GenerateBearerTokenAsync(
         server.App.Configuration[$"Customers:{customer}:CustomerNumber"]!, server.App.Configuration[$"Customers:{customer}:Password"]!.ToCharArray());
 
-    private static FileRequestInfo Pdf(string name, params string[][] pages)
-    {
-        using var builder = new PdfDocumentBuilder();
-        var font = builder.AddStandard14Font(Standard14Font.Helvetica);
-        foreach (var lines in pages)
-        {
-            var page = builder.AddPage(PageSize.A4);
-            for (var i = 0; i < lines.Length; i++)
-                page.AddText(lines[i], 11, new PdfPoint(60, 700 - 14 * i), font);
-        }
-        return new FileRequestInfo { FileName = name, FileContent = Convert.ToBase64String(builder.Build()) };
-    }
+    private static FileRequestInfo Pdf(string name, params string[][] pages) =>
+        new() { FileName = name, FileContent = Convert.ToBase64String(CyvoLorServerFixture.PdfBytes(pages)) };
 
     private async Task<JobDetailsInfo> NewJob(string token, params FileRequestInfo[] letters)
     {
