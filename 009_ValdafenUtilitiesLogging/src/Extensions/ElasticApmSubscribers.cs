@@ -1,3 +1,4 @@
+using Elastic.Apm;
 using Elastic.Apm.Azure.CosmosDb;
 using Elastic.Apm.Azure.ServiceBus;
 using Elastic.Apm.Azure.Storage;
@@ -6,6 +7,8 @@ using Elastic.Apm.Elasticsearch;
 using Elastic.Apm.EntityFrameworkCore;
 using Elastic.Apm.GrpcClient;
 using Elastic.Apm.SqlClient;
+using Microsoft.Extensions.Configuration;
+using Valdafen.Utilities.Logging.Configuration;
 
 namespace Valdafen.Utilities.Logging.Extensions;
 
@@ -29,4 +32,14 @@ internal static class ElasticApmSubscribers
         new AzureMessagingServiceBusDiagnosticsSubscriber(),
         new MicrosoftAzureServiceBusDiagnosticsSubscriber(),
     ];
+
+    /// <summary>
+    /// Sets the agent up once with <see cref="ElasticConfigurationReader"/> over the given configuration and
+    /// subscribes it to <see cref="All"/>.
+    /// </summary>
+    internal static void SetupAgent(IConfiguration configuration)
+    {
+        if (!Agent.IsConfigured) Agent.Setup(new AgentComponents(configurationReader: new ElasticConfigurationReader(configuration)));
+        Agent.Subscribe(All());
+    }
 }

@@ -1,9 +1,7 @@
-using Elastic.Apm;
 using Elastic.Apm.Extensions.Hosting;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
-using Valdafen.Utilities.Logging.Configuration;
 using Valdafen.Utilities.Logging.Extensions;
 using Serilog;
 
@@ -24,8 +22,7 @@ public static class LoggerHostApplicationBuilderExtensions
 
         if (IsElasticLoggingEnabled(configuration))
         {
-            if (!Agent.IsConfigured) Agent.Setup(new AgentComponents(configurationReader: new ElasticConfigurationReader(configuration)));
-            Agent.Subscribe(ElasticApmSubscribers.All());
+            ElasticApmSubscribers.SetupAgent(configuration);
         }
     }
 
@@ -39,8 +36,7 @@ public static class LoggerHostApplicationBuilderExtensions
 
         if (IsElasticLoggingEnabled(builder.Configuration))
         {
-            if (!Agent.IsConfigured) Agent.Setup(new AgentComponents(configurationReader: new ElasticConfigurationReader(builder.Configuration)));
-            Agent.Subscribe(ElasticApmSubscribers.All());
+            ElasticApmSubscribers.SetupAgent(builder.Configuration);
         }
     }
 

@@ -1,10 +1,8 @@
-using Elastic.Apm;
 using Elastic.Apm.Extensions.Hosting;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
-using Valdafen.Utilities.Logging.Configuration;
 using Valdafen.Utilities.Logging.Extensions;
 using Serilog;
 
@@ -36,8 +34,7 @@ public static class LoggerHostBuilderExtensions
 
                 if (IsElasticLoggingEnabled(configuration))
                 {
-                    if (!Agent.IsConfigured) Agent.Setup(new AgentComponents(configurationReader: new ElasticConfigurationReader(configuration)));
-                    Agent.Subscribe(ElasticApmSubscribers.All());
+                    ElasticApmSubscribers.SetupAgent(configuration);
                 }
             });
     }
@@ -61,8 +58,7 @@ public static class LoggerHostBuilderExtensions
 
             if (IsElasticLoggingEnabled(context.Configuration))
             {
-                if (!Agent.IsConfigured) Agent.Setup(new AgentComponents(configurationReader: new ElasticConfigurationReader(context.Configuration)));
-                Agent.Subscribe(ElasticApmSubscribers.All());
+                ElasticApmSubscribers.SetupAgent(context.Configuration);
             }
         });
     }
