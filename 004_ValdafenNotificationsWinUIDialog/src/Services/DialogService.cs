@@ -52,8 +52,8 @@ public class DialogService : IDialogService
     }
 
     /// <summary>
-    /// Without <paramref name="confirmText"/> only the cancel button shows and the result is always
-    /// false; like <see cref="ShowConfirmationAsync"/> it returns false when nothing can be shown.
+    /// Without <paramref name="confirmText"/> the confirming button says <see cref="Words.Yes"/>; like
+    /// <see cref="ShowConfirmationAsync"/> it returns false when nothing can be shown.
     /// </summary>
     public async Task<bool> ShowWarningConfirmationAsync(string title, string message, string cancelText, string confirmText = null)
     {
@@ -65,13 +65,11 @@ public class DialogService : IDialogService
         {
             Title = title,
             Content = message,
+            PrimaryButtonText = confirmText ?? Words.Yes,
             CloseButtonText = cancelText,
             DefaultButton = ContentDialogButton.Close,
             XamlRoot = xamlRoot
         };
-
-        if (confirmText != null)
-            dialog.PrimaryButtonText = confirmText;
 
         var result = await dialog.ShowAsync();
         return result == ContentDialogResult.Primary;

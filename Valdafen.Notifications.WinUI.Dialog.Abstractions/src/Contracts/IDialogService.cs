@@ -17,8 +17,9 @@ public interface IDialogService
     Task<bool> ShowConfirmationAsync(string title, string message);
 
     /// <summary>
-    /// Shows a warning with a cancel button and, when <paramref name="confirmText"/> is given, a
-    /// confirming button with that text; true when the user confirmed.
+    /// Shows a warning with a cancel button and a confirming button, labelled
+    /// <paramref name="confirmText"/> or, when that is not given, the library's word for yes; true when
+    /// the user confirmed.
     /// </summary>
     Task<bool> ShowWarningConfirmationAsync(string title, string message, string cancelText, string confirmText = null);
 }
