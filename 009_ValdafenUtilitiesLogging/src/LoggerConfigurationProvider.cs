@@ -366,9 +366,9 @@ public sealed class LoggerConfigurationProvider
             ArgumentNullException.ThrowIfNull(password, nameof(password));
         }
 
-        // Always taken from the database key, not from ElasticConfiguration:Uri; an empty key
-        // makes the Uri constructor throw.
-        var url = new Uri(ConfigurationProvider.Instance["Elastic.Logs.Url"]);
+        // ElasticConfiguration:Uri, which ConfigureElastic fills from the database key when it is
+        // not configured; when neither gives a url, the Uri constructor throws.
+        var url = new Uri(configuration["ElasticConfiguration:Uri"]!);
 
         return new ElasticsearchSinkOptions(url)
         {

@@ -190,13 +190,13 @@ public sealed class DesktopJobsTests : IDisposable
     public async Task AttachingAFile_ToADocument_AddsItToTheJobFile()
     {
         await Open();
-        await Upload(Pdf("brief.pdf", Addressed));
+        await Upload(Pdf("brief.pdf", Addressed), Pdf("rechnung.pdf", Addressed));
         var agb = Pdf("agb.pdf", ["AGB"]);
 
-        await Shipment.AddAttachmentsToDocument(Job.AllDocuments.Single(), [agb]);
+        await Shipment.AddAttachmentsToDocument(Job.AllDocuments[1], [agb]);
 
-        Assert.Equal("agb.pdf", Job.JobState!.Jobs.Single().JobFiles.Single().Attachments.Single().FileName);
-        Assert.Equal([agb], Job.AllDocuments.Single().AttachmentPaths);
+        Assert.Equal("agb.pdf", Job.JobState!.Jobs.Single().JobFiles.Single(f => f.FileName == "rechnung.pdf").Attachments.Single().FileName);
+        Assert.Equal([[], [agb]], Job.AllDocuments.Select(d => d.AttachmentPaths.ToArray()));
         Assert.Empty(_dialogs.Errors);
     }
 

@@ -62,6 +62,13 @@ public class TracedJobs
 
     [ElasticApmTransaction]
     public void Release() => throw new InvalidOperationException("Freigabe abgelehnt");
+
+    [ElasticApmTransaction("Auftrag abschließen")]
+    public async Task CloseAsync()
+    {
+        await Task.Delay(50);
+        throw new InvalidOperationException("Abschluss abgelehnt");
+    }
 }
 
 public class LoggingTests(LoggingFixture fixture) : IClassFixture<LoggingFixture>
@@ -135,6 +142,19 @@ public class LoggingTests(LoggingFixture fixture) : IClassFixture<LoggingFixture
     }
 
     [Fact]
+    public async Task TransactionAttributeEndsAsyncMethodsWithTheirTaskAndCapturesTheirErrors()
+    {
+        await Assert.ThrowsAsync<InvalidOperationException>(new TracedJobs().CloseAsync);
+
+        var error = (await Until(() => Received.Events.Where(e => e.TryGetProperty("error", out var x)
+            && x.GetProperty("exception").GetProperty("message").GetString() == "Abschluss abgelehnt"), 1)).Single();
+        var transaction = (await Until(() => Received.Events.Where(e => e.TryGetProperty("transaction", out var x)
+            && x.GetProperty("name").GetString() == "Auftrag abschließen"), 1)).Single().GetProperty("transaction");
+        Assert.Equal(transaction.GetProperty("id").GetString(), error.GetProperty("error").GetProperty("transaction_id").GetString());
+        Assert.True(transaction.GetProperty("duration").GetDouble() >= 50);
+    }
+
+    [Fact]
     public void ReaderMapsKeysAndFallsBackToDefaults()
     {
         var reader = new ElasticConfigurationReader(Config(("ElasticApm:ServerUrl", "http://127.0.0.1:8201"), ("ElasticApm:LogLevel", "debug"),
@@ -154,6 +174,7 @@ public class LoggingTests(LoggingFixture fixture) : IClassFixture<LoggingFixture
         Assert.Equal(TimeSpan.FromSeconds(10), defaults.FlushInterval);
         Assert.True(defaults.CentralConfig && defaults.Enabled && defaults.Recording);
         Assert.Equal("off", defaults.CaptureBody);
+        Assert.Contains("application/json*", defaults.CaptureBodyContentTypes);
         Assert.Equal(30000, defaults.MetricsIntervalInMilliseconds);
         Assert.Empty(defaults.TransactionIgnoreUrls);
     }
@@ -171,5 +192,28 @@ public class LoggingTests(LoggingFixture fixture) : IClassFixture<LoggingFixture
         Assert.Equal("Production", reader.Environment);
         Assert.Equal(new Uri(fixture.Url), reader.ServerUrl);
         Assert.Equal("DefaultsTest", reader.ServiceName);
+    }
+
+    [Fact]
+    public async Task ProviderShipsLogsToTheConfiguredUriWhenTheDatabaseHasNone()
+    {
+        await using var intake = IntakeServer.Build(["--urls", "http://127.0.0.1:0"]);
+        await intake.StartAsync();
+        var database = ConfigurationProvider.Instance;
+        ConfigurationProvider.Instance = Config();
+        try
+        {
+            var configuration = Config(("ApplicationName", "UriTest"), ("ElasticConfiguration:Uri", intake.Urls.First()),
+                ("ElasticApm:Username", "elastic"), ("ElasticApm:Password", "geheim"));
+            using var logger = new LoggerConfigurationProvider(configuration).GetLoggerConfiguration().CreateLogger();
+            logger.Information("Adresse aus der Konfiguration");
+        }
+        finally
+        {
+            ConfigurationProvider.Instance = database;
+        }
+
+        var documents = await Until(() => IntakeServer.Received(intake).Documents, 1);
+        Assert.Equal("Adresse aus der Konfiguration", Assert.Single(documents).Source.GetProperty("message").GetString());
     }
 }

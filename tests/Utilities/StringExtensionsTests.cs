@@ -57,4 +57,13 @@ public class StringExtensionsTests
     {
         Assert.Equal(expected, text.RemoveDiacriticalMarks(new CultureInfo(culture), keepGerman));
     }
+
+    [Theory]
+    [InlineData("AT", "de-AT", true)]
+    [InlineData("de", "de-AT", false)]
+    [InlineData(" us ", "en-US", true)]
+    public void CountryCode_IsComparedWithTheRegionOfTheCulture(string countryCode, string culture, bool same)
+    {
+        Assert.Equal(same, countryCode.IsSameIso2CodeOfCulture(new CultureInfo(culture)));
+    }
 }

@@ -30,9 +30,8 @@ public static class IEnumerableExtensions {
 
         foreach (var item in items) {
             var row = dataTable.NewRow();
-            // Null property values are assigned directly; the row stores them as DBNull for
-            // nullable columns.
-            foreach (var prop in properties) row[prop.Name] = prop.GetValue(item);
+            // A DataRow takes no null, so null property values are stored as DBNull.
+            foreach (var prop in properties) row[prop.Name] = prop.GetValue(item) ?? DBNull.Value;
 
             dataTable.Rows.Add(row);
         }
@@ -63,7 +62,7 @@ public static class IEnumerableExtensions {
 
         foreach (var item in items) {
             var row = dataTable.NewRow();
-            foreach (var prop in properties) row[prop.Name] = prop.GetValue(item);
+            foreach (var prop in properties) row[prop.Name] = prop.GetValue(item) ?? DBNull.Value;
 
             dataTable.Rows.Add(row);
         }

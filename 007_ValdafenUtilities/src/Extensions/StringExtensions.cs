@@ -195,13 +195,14 @@ public static class StringExtensions {
     /// True if the provided ISO2 country code matches the ISO2 code of the culture; otherwise, false.
     /// </returns>
     public static bool IsSameIso2CodeOfCulture(this string countryCode, CultureInfo culture, bool ignoreCase = true) {
-        // Compares against the language code of the culture, e.g. "de" for de-AT, not its region
-        // code.
+        // Compares against the region code of the culture, e.g. "AT" for de-AT. A neutral or the
+        // invariant culture names no region, so no code matches it.
         if (string.IsNullOrWhiteSpace(countryCode) || culture == null)
             return false;
 
+        var region = culture.IsNeutralCulture || string.IsNullOrEmpty(culture.Name) ? string.Empty : new RegionInfo(culture.Name).TwoLetterISORegionName;
         var comparison = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
-        return string.Equals(countryCode.Trim(), culture.TwoLetterISOLanguageName, comparison);
+        return string.Equals(countryCode.Trim(), region, comparison);
     }
 
     /// <summary>

@@ -173,13 +173,18 @@ public class ElasticApmTransactionAttribute : Attribute
                         ArgumentNullException.ThrowIfNull(handleAsyncResultMethod, nameof(handleAsyncResultMethod));
                         // HandleAsyncResult is async, so a faulted task surfaces its exception
                         // when the caller awaits the returned task. It does not surface here as a
-                        // TargetInvocationException.
-                        return handleAsyncResultMethod.Invoke(this, new object[] { task });
+                        // TargetInvocationException. From here on the handler captures the task's
+                        // exception and ends the transaction when the task completes.
+                        var handled = handleAsyncResultMethod.Invoke(this, new object[] { task, transaction, ownsTransaction, methodName });
+                        ownsTransaction = false;
+                        return handled;
                     }
                     else
                     {
                         // Handle non-generic Task
-                        return HandleAsyncResultWithoutGenericParameter(task);
+                        var handled = HandleAsyncResultWithoutGenericParameter(task, transaction, ownsTransaction, methodName);
+                        ownsTransaction = false;
+                        return handled;
                     }
                 }
             }
@@ -201,10 +206,9 @@ public class ElasticApmTransactionAttribute : Attribute
         }
         finally
         {
-            // End the transaction only if it was started here
+            // End the transaction only if it was started here and no returned Task ends it later
             if (ownsTransaction)
             {
-                // This runs when the method returns, including when it returns a Task.
                 transaction.End();
             }
         }
@@ -213,18 +217,36 @@ public class ElasticApmTransactionAttribute : Attribute
     /// <summary>
     /// Handles asynchronous method results with generic type.
     /// </summary>
-    private async Task<T> HandleAsyncResult<T>(Task<T> task)
+    private async Task<T> HandleAsyncResult<T>(Task<T> task, ITransaction transaction, bool ownsTransaction, string methodName)
     {
-        // The await lets the caller receive T itself rather than the wrapped Task<T>.
+        // The failure capture and the end of the transaction are shared with the non-generic
+        // handler; the await then lets the caller receive T itself rather than the wrapped Task<T>.
+        await HandleAsyncResultWithoutGenericParameter(task, transaction, ownsTransaction, methodName);
         return await task;
     }
 
     /// <summary>
     /// Handles asynchronous method results without generic parameter.
     /// </summary>
-    private async Task HandleAsyncResultWithoutGenericParameter(Task task)
+    private async Task HandleAsyncResultWithoutGenericParameter(Task task, ITransaction transaction, bool ownsTransaction, string methodName)
     {
-        // The await passes completion or failure of the wrapped task on to the caller.
-        await task;
+        try
+        {
+            // The await passes completion or failure of the wrapped task on to the caller.
+            await task;
+        }
+        catch (Exception ex)
+        {
+            transaction.CaptureException(ex);
+            Log.Error(ex, $"Error in {methodName}");
+            throw;
+        }
+        finally
+        {
+            if (ownsTransaction)
+            {
+                transaction.End();
+            }
+        }
     }
 }

@@ -49,7 +49,7 @@ public class ElasticConfigurationReader(IConfiguration config) : IConfigurationR
     /// <summary>
     /// Gets the list of content types that are eligible for body capture in HTTP transactions.
     /// </summary>
-    public List<string> CaptureBodyContentTypes => _config.GetSection("ElasticApm:CaptureBodyContentTypes").Get<List<string>>() ?? new List<string> { "application/x-www-form-urlencoded*, text/*, application/json*, application/xml*" };
+    public List<string> CaptureBodyContentTypes => _config.GetSection("ElasticApm:CaptureBodyContentTypes").Get<List<string>>() ?? new List<string> { "application/x-www-form-urlencoded*", "text/*", "application/json*", "application/xml*" };
 
     /// <summary>
     /// Gets a value indicating whether HTTP request and response headers are captured.

@@ -63,18 +63,18 @@ public sealed class SavePasswordCommandHandler(
 		// leaves the new password stored.
 		try
 		{
-			// A null or empty password clears the stored one. This path returns without refreshing
-			// settings or removing the bearer token.
+			// A null or empty password clears the stored one; either way the settings are refreshed
+			// and the bearer token removed afterwards.
 			if (string.IsNullOrEmpty(request.Password))
 			{
 				await _secretStore.DeleteAsync(_passwordKey);
-
-				return true;
 			}
-
-			// The save comes first, so the refresh and token removal run only once the new
-			// password is stored. If the save throws, both are skipped.
-			await _secretStore.SaveAsync(_passwordKey, request.Password.AsMemory());
+			else
+			{
+				// The save comes first, so the refresh and token removal run only once the new
+				// password is stored. If the save throws, both are skipped.
+				await _secretStore.SaveAsync(_passwordKey, request.Password.AsMemory());
+			}
 
 			await _settingsProvider.RefreshSettingsAsync();
 

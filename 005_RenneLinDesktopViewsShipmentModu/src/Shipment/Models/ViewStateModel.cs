@@ -304,11 +304,8 @@ public partial class ViewStateModel : ObservableObject
     /// </summary>
     public int ProcessingOverlayOpacity => IsProcessing ? 1 : 0;
 
-    /// <summary>
-    /// Reads the first job with First() and without null checks, so a JobState whose Jobs list is
-    /// empty or null throws here, unlike the FirstOrDefault-based members below.
-    /// </summary>
-    public bool IsJobUnprocessed => JobState != null && JobState.Jobs.First().JobStatus == "UNPROCESSED";
+    /// <summary>The first job of the job state is still unprocessed; false when there is no job.</summary>
+    public bool IsJobUnprocessed => JobState?.Jobs?.FirstOrDefault()?.JobStatus == "UNPROCESSED";
 
     /// <summary>A job exists and is still being prepared/processed.</summary>
     public bool IsJobProcessing => HasActiveJob && IsProcessingStatus(CurrentJobState);
@@ -446,14 +443,25 @@ public partial class ViewStateModel : ObservableObject
 
     /// <summary>
     /// Call this when the job object is mutated in place: the property setter sees no new
-    /// reference, so no generated notifications fire and the status dot and workflow step would
-    /// otherwise stay stale.
+    /// reference, so none of its notifications fire. This announces the same properties, and a
+    /// changed status re-arms the workflow hint and moves the workflow step.
     /// </summary>
     public void NotifyJobStateInternalChanged()
     {
-        OnPropertyChanged(nameof(JobState));
-        OnPropertyChanged(nameof(JobStatusDotBrushKey));
-        UpdateWorkflowStep();
+        foreach (var propertyName in new[]
+                 {
+                     nameof(JobState), nameof(IsJobUnprocessed), nameof(CanUploadDocument), nameof(HasActiveJob),
+                     nameof(CurrentJobId), nameof(CurrentJobState), nameof(TotalFiles), nameof(ReleaseButtonText),
+                     nameof(CanReleaseJob), nameof(CanDeleteJob), nameof(CanDeleteDocument), nameof(CanViewDocument),
+                     nameof(IsWorkflowHintVisible), nameof(WorkflowHintMessage), nameof(WorkflowHintSeverity),
+                     nameof(JobStatusDotBrushKey), nameof(CanEditQuickSettings), nameof(CanEditLetterType),
+                     nameof(IsSelectedFilesVisible)
+                 })
+        {
+            OnPropertyChanged(propertyName);
+        }
+
+        OnJobStateChanged(JobState);
     }
 
     /// <summary>Shows the given demo documents.</summary>

@@ -428,9 +428,9 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
                     attachmentPath));
 
             RefreshJobState(responseJobInfo);
-            // The attachment path is only recorded locally on the row, and the current page and
-            // selection are kept.
-            RefreshDocuments(attachmentPath, preserveSelection: true);
+            // The attachment path is only recorded locally on the row of that job file, and the
+            // current page and selection are kept.
+            RefreshDocuments(attachmentPath, preserveSelection: true, attachmentJobFileId: jobFileId);
         });
     }
 
@@ -1251,7 +1251,8 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
     /// und Paging zu erhalten; wenn false, wird eine frische Liste gebaut und auf die
     /// erste Seite gewechselt.
     /// </param>
-    private void RefreshDocuments(string attachmentPath = null, bool preserveSelection = false)
+    /// <param name="attachmentJobFileId">Die Auftragsdatei, zu der die Anlage gehört.</param>
+    private void RefreshDocuments(string attachmentPath = null, bool preserveSelection = false, long? attachmentJobFileId = null)
     {
         var currentJob = ViewState.JobState.Jobs.First();
         var isUnprocessedJob = currentJob.JobStatus == "UNPROCESSED" && currentJob.JobFiles?.Count > 0;
@@ -1271,7 +1272,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
         {
             if (isUnprocessedJob)
             {
-                SyncUnprocessedDocuments(currentJob, attachmentPath);
+                SyncUnprocessedDocuments(currentJob, attachmentPath, attachmentJobFileId);
             }
             else if (currentJob.Documents?.Count > 0)
             {
@@ -1309,7 +1310,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
                         CanAddAttachment = true
                     });
 
-                    if (!string.IsNullOrWhiteSpace(attachmentPath))
+                    if (!string.IsNullOrWhiteSpace(attachmentPath) && file.Id == attachmentJobFileId)
                     {
                         ViewState.AllDocuments.Last().AttachmentPaths.Add(attachmentPath);
                     }
@@ -1413,7 +1414,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
     /// Gleicht die angezeigten Einträge mit den Auftragsdateien eines noch nicht
     /// verarbeiteten Jobs ab und vermerkt eine gerade hinzugefügte Anlage.
     /// </summary>
-    private void SyncUnprocessedDocuments(JobDetailsInfo job, string attachmentPath)
+    private void SyncUnprocessedDocuments(JobDetailsInfo job, string attachmentPath, long? attachmentJobFileId)
     {
         // ToDictionary throws on a duplicate JobFileId, so each job file must appear at most once
         // among the rows.
@@ -1429,7 +1430,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
             {
                 existing.Name = file.FileName ?? "";
 
-                if (!string.IsNullOrWhiteSpace(attachmentPath)
+                if (!string.IsNullOrWhiteSpace(attachmentPath) && file.Id == attachmentJobFileId
                     && !existing.AttachmentPaths.Contains(attachmentPath))
                 {
                     existing.AttachmentPaths.Add(attachmentPath);
@@ -1449,7 +1450,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
                     CanAddAttachment = true
                 };
 
-                if (!string.IsNullOrWhiteSpace(attachmentPath))
+                if (!string.IsNullOrWhiteSpace(attachmentPath) && file.Id == attachmentJobFileId)
                 {
                     model.AttachmentPaths.Add(attachmentPath);
                 }

@@ -392,11 +392,12 @@ public sealed partial class ShipmentPage : Page
         if (e.DataView.Contains(StandardDataFormats.StorageItems))
         {
             var items = await e.DataView.GetStorageItemsAsync();
-            // Only the first dropped item is used, and only when it is a file; a drop that starts
-            // with a folder adds nothing, and any items after the first are ignored.
-            if (items is [StorageFile file, ..])
+            // Every dropped file is passed on and folders are skipped; a drop without files adds
+            // nothing.
+            var files = items.OfType<StorageFile>().Select(file => file.Path).ToList();
+            if (files.Count > 0)
             {
-                await HandleDroppedFilesAsync([file.Path]);
+                await HandleDroppedFilesAsync(files);
             }
         }
         e.Handled = true;
