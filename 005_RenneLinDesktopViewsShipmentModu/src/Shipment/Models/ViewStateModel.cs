@@ -305,7 +305,7 @@ public partial class ViewStateModel : ObservableObject
     public int ProcessingOverlayOpacity => IsProcessing ? 1 : 0;
 
     /// <summary>The first job of the job state is still unprocessed; false when there is no job.</summary>
-    public bool IsJobUnprocessed => JobState?.Jobs?.FirstOrDefault()?.JobStatus == "UNPROCESSED";
+    public bool IsJobUnprocessed => CurrentJobState == "UNPROCESSED";
 
     /// <summary>A job exists and is still being prepared/processed.</summary>
     public bool IsJobProcessing => HasActiveJob && IsProcessingStatus(CurrentJobState);
