@@ -1,4 +1,4 @@
-// Stand-in of the cyvoLor REST service (stubs/CyvoLorServer), written from the calls of 001's clients:
+// Stand-in of the cyvoLor REST service (stubs/CyvoLorServer), written from the calls of the clients of cyvoLor.External.Rest.Client:
 // the service's state, held in memory — customers and their passwords from the configuration, issued
 // tokens, jobs with their files, documents and states, and the rules that move them on.
 using System.Security.Cryptography;

@@ -1,4 +1,4 @@
-// Stand-in of the cyvoLor REST service (stubs/CyvoLorServer), written from the calls of 001's clients:
+// Stand-in of the cyvoLor REST service (stubs/CyvoLorServer), written from the calls of the clients of cyvoLor.External.Rest.Client:
 // the work on the uploaded bytes — page counts and page texts, split points, the recipient address,
 // DOCX turned into PDF, a letter joined with its attachments, and the first page with its marks.
 using System.IO.Compression;

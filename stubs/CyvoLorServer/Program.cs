@@ -1,5 +1,5 @@
 // Stand-in of the cyvoLor REST service (stubs/CyvoLorServer). The real service can't be had here; this
-// small ASP.NET Core minimal API was written from the calls of 001's clients (AuthenticationClient,
+// small ASP.NET Core minimal API was written from the calls of the clients of cyvoLor.External.Rest.Client (AuthenticationClient,
 // CustomerClient, JobClient, DocumentsClient): the same routes, verbs, bodies and PascalCase JSON, one
 // route prefix per client (/auth, /customers, /jobs, /documents). Everything lives in memory.
 // Start: dotnet run --project stubs/CyvoLorServer -- --urls http://127.0.0.1:5080
