@@ -1,7 +1,7 @@
 // Stand-in of the WiX bootstrapper API (WixToolset.BootstrapperApplicationApi) for builds where the
 // real package cannot be had. The Burn engine is a host program that starts the bootstrapper
 // application and calls it back; it does not exist here, so this stand-in holds only the members that
-// 003 (RenneLin.Desktop.UI.Setup.Bundle.BA) uses, with the base behaviour those callers rely on.
+// RenneLin.Desktop.UI.Setup.Bundle.BA uses, with the base behaviour those callers rely on.
 using System.Threading;
 
 namespace WixToolset.BootstrapperApplicationApi;

@@ -1,5 +1,5 @@
 // Stand-in of the WiX bootstrapper API (WixToolset.BootstrapperApplicationApi): the engine calls,
-// the command and the enums that 003 uses. The Burn engine behind IEngine is a host program that
+// the command and the enums that RenneLin.Desktop.UI.Setup.Bundle.BA uses. The Burn engine behind IEngine is a host program that
 // does not exist here; see BootstrapperApplication.cs.
 namespace WixToolset.BootstrapperApplicationApi;
 

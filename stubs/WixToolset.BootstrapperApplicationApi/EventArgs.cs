@@ -1,5 +1,5 @@
 // Stand-in of the WiX bootstrapper API (WixToolset.BootstrapperApplicationApi): the event arguments
-// of the engine callbacks that 003 overrides, with the members it reads or sets. The Burn engine
+// of the engine callbacks that RenneLin.Desktop.UI.Setup.Bundle.BA overrides, with the members it reads or sets. The Burn engine
 // that creates them is a host program that does not exist here; see BootstrapperApplication.cs.
 namespace WixToolset.BootstrapperApplicationApi;
 
