@@ -38,7 +38,7 @@ public partial class App : Application
         // The content root is the program folder, so appsettings.json is found wherever the
         // program was started from.
         var builder = new HostApplicationBuilder(new HostApplicationBuilderSettings { ContentRootPath = AppContext.BaseDirectory });
-        // 009 reads the Elastic.* keys through this provider.
+        // Valdafen.Utilities.Logging reads the Elastic.* keys through this provider.
         ConfigurationProvider.Instance = builder.Configuration;
         builder.AddValdafenLogger();
         builder.Services.AddShipmentModule(builder.Configuration);

@@ -1,5 +1,5 @@
 // Stand-in of Elasticsearch and the Elastic APM server, which cannot be had here. It accepts on
-// 127.0.0.1 what 009's Serilog Elasticsearch sink and the Elastic APM agent send and keeps it in
+// 127.0.0.1 what Valdafen.Utilities.Logging's Serilog Elasticsearch sink and the Elastic APM agent send and keeps it in
 // memory: the sink's version probe and index templates, the `_bulk` documents, the agent's
 // `/intake/v2/events` (ndjson, plain, gzip or deflate). GET /_intake shows what arrived; in-process
 // callers read the same through IntakeServer.Received(app).
