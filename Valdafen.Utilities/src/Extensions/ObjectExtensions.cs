@@ -113,9 +113,9 @@ public static class ObjectExtensions {
             // Pads to three characters, e.g. "7" becomes "007" and "12A" becomes "012A"; while the third
             // character sorts after '9', such as a letter in "7A" → "07A", another zero is
             // prepended until "007A".
-            var str0 = "000";
+            var zeros = "000";
 
-            objectAsString = str0[..Math.Max(0, 3 - objectAsString.Length)] + objectAsString;
+            objectAsString = zeros[..Math.Max(0, 3 - objectAsString.Length)] + objectAsString;
             while (objectAsString[2].CompareTo('9') > 0) objectAsString = "0" + objectAsString;
         }
 

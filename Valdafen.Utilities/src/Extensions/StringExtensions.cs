@@ -246,10 +246,10 @@ public static class StringExtensions {
         // "005B".
         if (houseNumberConversionType == HouseNumberConversionType.AddLeadingZeros) {
             // Define a string with prefix zeros to ensure a minimum length
-            var str0 = "000";
+            var zeros = "000";
 
             // Add leading zeros so that the string is at least three characters long
-            value = str0[..Math.Max(0, 3 - value.Length)] + value;
+            value = zeros[..Math.Max(0, 3 - value.Length)] + value;
 
             // Ensure the third character is a '0' and not higher than '9' by repeatedly adding zeros at the beginning
             while (value[2].CompareTo('9') > 0)
@@ -269,8 +269,8 @@ public static (string Street, string HouseNumber) ExtractStreetAndHouseNumber(th
             return (input, string.Empty);
 
         try {
-            var historyLocationString = input.Trim();
-            var match = SplitStreetAndHouseNumberRegex.Match(historyLocationString);
+            var trimmedInput = input.Trim();
+            var match = SplitStreetAndHouseNumberRegex.Match(trimmedInput);
 
             if (match.Success)
                 return (match.Groups[1].Value, match.Groups[2].Value);
