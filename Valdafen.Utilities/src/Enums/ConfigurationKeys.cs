@@ -31,7 +31,7 @@ public static class ConfigurationKeys
     public const string Ais2bNsmkAdminStandorte = "AIS2b.NsmkAdminStandorte";
     public const string Ais2bPrintSettings = "AIS2b.PrintSettings";
     /// <summary>
-    /// This constant and ConAis on line 36 hold different strings. They name separate entries even
+    /// This constant and ConAis below hold different strings. They name separate entries even
     /// though both point at the same kind of connection.
     /// </summary>
     public const string AISConnectionString = "Valdafen.AIS.ConnectionString";
@@ -126,7 +126,7 @@ public static class ConfigurationKeys
     public const string CulCacheInvalidatorJob = "CUL.cacheInvalidatorJOB";
     public const string CulConBbh = "CUL.conBBH";
     /// <summary>
-    /// The full value is "CUL.conCUL.pgsql". It differs from ConCulPgsql on line 37 only by the
+    /// The full value is "CUL.conCUL.pgsql". It differs from ConCulPgsql only by the
     /// "CUL." prefix, so the two constants can resolve to different settings.
     /// </summary>
     public const string CulConCulPgsql = "CUL.conCUL.pgsql";
@@ -277,8 +277,8 @@ public static class ConfigurationKeys
     public const string DpagPartnernr = "DPAG_PARTNERNR";
     public const string Dummykunde = "Dummykunde";
     /// <summary>
-    /// Keys in this group start with "cyvolorBackend" (lower-case e). Others start with
-    /// "cyvoLorBackend" (capital B), for example line 276. The member names hide that difference.
+    /// Keys in this group start with "cyvolorBackend" (lower-case l). Others start with
+    /// "cyvoLorBackend" (capital L), for example CyvoLorBackendCallbackTimeoutMinutes. The member names hide that difference.
     /// Whether both spellings reach the same entry depends on how the store compares keys, so a new
     /// key has to copy the exact prefix of the entry it belongs with.
     /// </summary>
@@ -289,12 +289,12 @@ public static class ConfigurationKeys
     public const string CyvolorBackendApi095Url = "cyvolorBackend.API095.url";
     public const string CyvolorBackendApi100Url = "cyvolorBackend.API100.url";
     /// <summary>
-    /// This key and the one on line 260 differ only in "Authentication" versus "Authentification".
+    /// This key and CyvolorBackendAuthentificationSecretKey differ only in "Authentication" versus "Authentification".
     /// They are two distinct strings and so two distinct settings.
     /// </summary>
     public const string CyvolorBackendAuthenticationSecretKey = "cyvolorBackend.Authentication.SecretKey";
     /// <summary>
-    /// Kept apart from line 259; see there. Merging the two constants would make one caller read
+    /// Kept apart from CyvolorBackendAuthenticationSecretKey; see there. Merging the two constants would make one caller read
     /// the other's secret entry.
     /// </summary>
     public const string CyvolorBackendAuthentificationSecretKey = "cyvolorBackend.Authentification.SecretKey";
@@ -314,7 +314,7 @@ public static class ConfigurationKeys
     public const string CyvolorBackendBroadcastingClientUrl = "cyvolorBackend.broadcasting.client.url";
     public const string CyvolorBackendBroadcastingUrl = "cyvolorBackend.broadcasting.url";
     /// <summary>
-    /// Capital "B" prefix; see the note on line 253 about the two spellings.
+    /// Capital "L" prefix; see the note above CyvolorBackendAdminUrl about the two spellings.
     /// </summary>
     public const string CyvoLorBackendCallbackTimeoutMinutes = "cyvoLorBackend.CallbackTimeoutMinutes";
     public const string CyvolorBackendCoreBackendServiceUserName = "cyvolorBackend.Core.BackendService.UserName";
@@ -330,7 +330,7 @@ public static class ConfigurationKeys
     public const string CyvoLorBackendDaysToDelete = "cyvoLorBackend.daysToDelete";
     public const string CyvolorBackendDbfilesUrl = "cyvolorBackend.dbfiles.url";
     /// <summary>
-    /// "cyvoLorBackend.dburl" sits next to "cyvolorBackend.dbfiles.url" on line 288. The two differ
+    /// "cyvoLorBackend.dburl" sits next to "cyvolorBackend.dbfiles.url". The two differ
     /// in the case of the prefix as well as in the suffix.
     /// </summary>
     public const string CyvoLorBackendDburl = "cyvoLorBackend.dburl";
@@ -421,7 +421,7 @@ public static class ConfigurationKeys
     public const string ECollectEConnectUnprocessedFilesExtensions = "eCollect.EConnect.UnprocessedFilesExtensions";
     public const string ECollectEConnectUrl = "eCollect.EConnect.URL";
     /// <summary>
-    /// The value contains "Vefalldauer" exactly as written. The FTP key on line 377 repeats the
+    /// The value contains "Vefalldauer" exactly as written. The FTP key ECollectFtpVefalldauerFurDoneVerzeichnisInDays repeats the
     /// same spelling under a different prefix.
     /// </summary>
     public const string ECollectEConnectVefalldauerFurDoneVerzeichnisInDays = "eCollect.EConnect.VefalldauerFurDoneVerzeichnisInDays";
@@ -474,7 +474,7 @@ public static class ConfigurationKeys
     public const string ExternalSyncGlsTrackingModuleUser = "ExternalSync.GLSTrackingModule.User";
     /// <summary>
     /// ExternalSync keys group by module name. The module segment is case-sensitive text too, for
-    /// example "pririLixImportModule" on line 418 starts with a lower-case letter.
+    /// example "pririLixImportModule" starts with a lower-case letter.
     /// </summary>
     public const string ExternalSyncIxtevoImportModuleDsSortItemsUrl = "ExternalSync.IxtevoImportModule.ds.sortItemsUrl";
     public const string ExternalSyncIxtevoImportModuleFileProcessedExtension = "ExternalSync.IxtevoImportModule.FileProcessedExtension";
@@ -610,7 +610,7 @@ public static class ConfigurationKeys
     public const string ValdafenMAPartnernummer = "VALDAFEN.MA.Partnernummer ";
     public const string ValdafenNsaApiBaseUri = "Valdafen.NSA.API.BaseURI";
     /// <summary>
-    /// The "VALDAFENSorter" and "ValdafenSorter" prefixes both occur in this group; compare line 530. The two
+    /// The "VALDAFENSorter" and "ValdafenSorter" prefixes both occur in this group. The two
     /// spellings are distinct strings.
     /// </summary>
     public const string ValdafenSorterBbhAGEvlaTia = "VALDAFENSorter.BBH.AG_EvlaTia";
@@ -618,7 +618,7 @@ public static class ConfigurationKeys
     public const string ValdafenSorterBbhAGValdafen = "VALDAFENSorter.BBH.AG_VALDAFEN";
     public const string ValdafenSorterBbhAGPintern = "VALDAFENSorter.BBH.AG_Pintern";
     /// <summary>
-    /// Mixed-case "ValdafenSorter" prefix; see line 526.
+    /// Mixed-case "ValdafenSorter" prefix; see the note above ValdafenSorterBbhAGEvlaTia.
     /// </summary>
     public const string ValdafenSorterBbhCronSorterdaten = "ValdafenSorter.BBH.Cron.Sorterdaten";
     public const string ValdafenSorterBbhCronUpoc = "ValdafenSorter.BBH.Cron.UPOC";
@@ -636,8 +636,8 @@ public static class ConfigurationKeys
     public const string ValdafenSorterBbhPrintPatternInternat = "VALDAFENSorter.BBH.PrintPattern.INTERNAT";
     public const string ValdafenSorterBbhPrintPatternInternatNoindicia = "VALDAFENSorter.BBH.PrintPattern.INTERNAT_NOINDICIA";
     /// <summary>
-    /// The value ends with a trailing space after "KEYW". Its siblings, such as "KEYW_ALLPRINT" on
-    /// line 546, have none, and each lookup matches its own exact text.
+    /// The value ends with a trailing space after "KEYW". Its siblings, such as "KEYW_ALLPRINT", have
+    /// none, and each lookup matches its own exact text.
     /// </summary>
     public const string ValdafenSorterBbhPrintPatternKeyw = "VALDAFENSorter.BBH.PrintPattern.KEYW ";
     public const string ValdafenSorterBbhPrintPatternKeywAllprint = "VALDAFENSorter.BBH.PrintPattern.KEYW_ALLPRINT";
@@ -750,7 +750,7 @@ public static class ConfigurationKeys
     /// </summary>
     public const string ReportsStatistikGlsSendungenZurueck = "Reports.Statistik.GLS_Sendungen_zurück";
     /// <summary>
-    /// The value contains "Ü"; the same encoding rule as line 642 applies.
+    /// The value contains "Ü"; the same encoding rule as for ReportsStatistikGlsSendungenZurueck applies.
     /// </summary>
     public const string ReportsStatistikGlsUebergabeprotokoll = "Reports.Statistik.GLS_Übergabeprotokoll";
     public const string ReportsStatistikKorrekturblatt = "Reports.Statistik.Korrekturblatt";
@@ -762,7 +762,7 @@ public static class ConfigurationKeys
     public const string ReportsStatistikP2MengenmeldungEingang = "Reports.Statistik.P2_Mengenmeldung_Eingang";
     public const string ReportsStatistikSybetixMail = "Reports.Statistik.Sybetix_Mail";
     /// <summary>
-    /// The value contains "ü"; the same encoding rule as line 642 applies.
+    /// The value contains "ü"; the same encoding rule as for ReportsStatistikGlsSendungenZurueck applies.
     /// </summary>
     public const string ReportsStatistikPaketRuecklieferung = "Reports.Statistik.Paket_Rücklieferung";
     public const string ReportsStatistikServiceTypes = "Reports.Statistik.ServiceTypes";
@@ -794,7 +794,7 @@ public static class ConfigurationKeys
     public const string SdbFunktion = "SDB.Funktion";
     /// <summary>
     /// The value keeps the double underscore in "SDB.__dbSECURITY". It is a different key from
-    /// "SDB.dbSECURITY" on line 666.
+    /// "SDB.dbSECURITY".
     /// </summary>
     public const string SdbInternalDbSecurity = "SDB.__dbSECURITY";
     public const string SdbLiveServer = "SDB.LiveServer";
