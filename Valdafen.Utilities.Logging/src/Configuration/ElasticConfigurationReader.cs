@@ -119,12 +119,12 @@ public class ElasticConfigurationReader(IConfiguration config) : IConfigurationR
     /// <summary>
     /// Gets the minimum duration, in milliseconds, that an exit span must have before it is reported.
     /// </summary>
-    public double ExitSpanMinDuration => double.TryParse(_config["ElasticApm:ExitSpanMinDuration"], out double value) ? value : 0;
+    public double ExitSpanMinDuration => double.TryParse(_config["ElasticApm:ExitSpanMinDuration"], out double value) ? value : ConfigConsts.DefaultValues.ExitSpanMinDurationInMilliseconds;
 
     /// <summary>
     /// Gets the interval at which queued events and collected metrics are flushed.
     /// </summary>
-    public TimeSpan FlushInterval => TimeSpan.FromMilliseconds(double.TryParse(_config["ElasticApm:FlushIntervalInMilliseconds"], out var value) ? value : 10000);
+    public TimeSpan FlushInterval => TimeSpan.FromMilliseconds(double.TryParse(_config["ElasticApm:FlushIntervalInMilliseconds"], out var value) ? value : ConfigConsts.DefaultValues.FlushIntervalInMilliseconds);
 
     /// <summary>
     /// Gets the dictionary of global labels that are applied to all metrics, traces, and errors.
@@ -151,17 +151,17 @@ public class ElasticConfigurationReader(IConfiguration config) : IConfigurationR
     /// <summary>
     /// Gets the maximum number of events that are reported to APM Server in a batch.
     /// </summary>
-    public int MaxBatchEventCount => int.TryParse(_config["ElasticApm:MaxBatchEventCount"], out int value) ? value : 10;
+    public int MaxBatchEventCount => int.TryParse(_config["ElasticApm:MaxBatchEventCount"], out int value) ? value : ConfigConsts.DefaultValues.MaxBatchEventCount;
 
     /// <summary>
     /// Gets the maximum number of events that are kept in memory in case APM Server is not available.
     /// </summary>
-    public int MaxQueueEventCount => int.TryParse(_config["ElasticApm:MaxQueueEventCount"], out int value) ? value : 1000;
+    public int MaxQueueEventCount => int.TryParse(_config["ElasticApm:MaxQueueEventCount"], out int value) ? value : ConfigConsts.DefaultValues.MaxQueueEventCount;
 
     /// <summary>
     /// Gets the interval at which the agents sends metrics data.
     /// </summary>
-    public double MetricsIntervalInMilliseconds => double.TryParse(_config["ElasticApm:MetricsIntervalInMilliseconds"], out double value) ? value : 30000;
+    public double MetricsIntervalInMilliseconds => double.TryParse(_config["ElasticApm:MetricsIntervalInMilliseconds"], out double value) ? value : ConfigConsts.DefaultValues.MetricsIntervalInMilliseconds;
 
     /// <summary>
     /// Gets a value indicating whether the agent records information from the internal endpoint into the current
@@ -225,27 +225,27 @@ public class ElasticConfigurationReader(IConfiguration config) : IConfigurationR
     /// <summary>
     /// Gets the maximum duration in milliseconds for exact match spans to qualify for compression.
     /// </summary>
-    public double SpanCompressionExactMatchMaxDuration => double.TryParse(_config["ElasticApm:SpanCompressionExactMatchMaxDuration"], out var value) ? value : 50;
+    public double SpanCompressionExactMatchMaxDuration => double.TryParse(_config["ElasticApm:SpanCompressionExactMatchMaxDuration"], out var value) ? value : ConfigConsts.DefaultValues.SpanCompressionExactMatchMaxDurationInMilliseconds;
 
     /// <summary>
     /// Gets the maximum duration, in milliseconds, that spans of the same kind can have to qualify for compression.
     /// </summary>
-    public double SpanCompressionSameKindMaxDuration => double.TryParse(_config["ElasticApm:SpanCompressionSameKindMaxDuration"], out var value) ? value : 0;
+    public double SpanCompressionSameKindMaxDuration => double.TryParse(_config["ElasticApm:SpanCompressionSameKindMaxDuration"], out var value) ? value : ConfigConsts.DefaultValues.SpanCompressionSameKindMaxDurationInMilliseconds;
 
     /// <summary>
     /// Gets the minimum duration in milliseconds for a span to be included in the captured stack trace.
     /// </summary>
-    public double SpanStackTraceMinDurationInMilliseconds => double.TryParse(_config["ElasticApm:SpanStackTraceMinDurationInMilliseconds"], out var value) ? value : 5;
+    public double SpanStackTraceMinDurationInMilliseconds => double.TryParse(_config["ElasticApm:SpanStackTraceMinDurationInMilliseconds"], out var value) ? value : ConfigConsts.DefaultValues.SpanStackTraceMinDurationInMilliseconds;
 
     /// <summary>
     /// Gets the minimum duration in milliseconds that a span must have for its frames to be collected.
     /// </summary>
-    public double SpanFramesMinDurationInMilliseconds => double.TryParse(_config["ElasticApm:SpanFramesMinDurationInMilliseconds"], out var value) ? value : 5;
+    public double SpanFramesMinDurationInMilliseconds => double.TryParse(_config["ElasticApm:SpanFramesMinDurationInMilliseconds"], out var value) ? value : ConfigConsts.DefaultValues.SpanFramesMinDurationInMilliseconds;
 
     /// <summary>
     /// Gets the upper limit of method frames that the agent captures for recording traces.
     /// </summary>
-    public int StackTraceLimit => int.TryParse(_config["ElasticApm:StackTraceLimit"], out int value) ? value : 50;
+    public int StackTraceLimit => int.TryParse(_config["ElasticApm:StackTraceLimit"], out int value) ? value : ConfigConsts.DefaultValues.StackTraceLimit;
 
     /// <summary>
     /// Gets a value indicating whether trace context should ignore the "sampled" flag when it is set to false.
@@ -273,12 +273,12 @@ public class ElasticConfigurationReader(IConfiguration config) : IConfigurationR
     /// <summary>
     /// Gets the maximum number of spans that the APM agent records in a single transaction.
     /// </summary>
-    public int TransactionMaxSpans => int.TryParse(_config["ElasticApm:TransactionMaxSpans"], out int value) ? value : 500;
+    public int TransactionMaxSpans => int.TryParse(_config["ElasticApm:TransactionMaxSpans"], out int value) ? value : ConfigConsts.DefaultValues.TransactionMaxSpans;
 
     /// <summary>
     /// Gets the transaction sample rate, in the inclusive range [0.0, 1.0].
     /// </summary>
-    public double TransactionSampleRate => double.TryParse(_config["ElasticApm:TransactionSampleRate"], out var value) ? value : 1.0;
+    public double TransactionSampleRate => double.TryParse(_config["ElasticApm:TransactionSampleRate"], out var value) ? value : ConfigConsts.DefaultValues.TransactionSampleRate;
 
     /// <summary>
     /// Gets a value indicating whether the Elastic-specific <c>traceparent</c> header is read and written.
