@@ -91,7 +91,7 @@ public class ElasticConfigurationReader(IConfiguration config) : IConfigurationR
     /// <summary>
     /// Gets the collection of allowed activity sources for the OpenTelemetry bridge.
     /// </summary>
-    /// <remarks>If the configuration is missing or empty, the list is empty: the served Elastic.Apm has no
+    /// <remarks>If the configuration is missing or empty, the list is empty: Elastic.Apm has no
     /// default for it.</remarks>
     public IReadOnlyList<WildcardMatcher> OpenTelemetryBridgeAllowedActivitySources => ReadWildcardList("ElasticApm:OpenTelemetryBridgeAllowedActivitySources") ?? [];
 
