@@ -388,11 +388,11 @@ public sealed class LoggerConfigurationProvider
     {
         // One fallback file per day, for example Fallback.20240131.log for a date of 31 January
         // 2024.
-        var exceptionFileName = Path.Combine(_logDirectory, $"Fallback.{DateTime.Today:yyyyMMdd}.log");
-        var outputTemplate = $"[{DateTime.Now:yyyy-MM-dd HH:mm:ss.fff}] {logMessage}{System.Environment.NewLine}";
+        var fallbackFilePath = Path.Combine(_logDirectory, $"Fallback.{DateTime.Today:yyyyMMdd}.log");
+        var logLine = $"[{DateTime.Now:yyyy-MM-dd HH:mm:ss.fff}] {logMessage}{System.Environment.NewLine}";
         try
         {
-            File.AppendAllText(exceptionFileName, outputTemplate);
+            File.AppendAllText(fallbackFilePath, logLine);
         }
         catch
         {
