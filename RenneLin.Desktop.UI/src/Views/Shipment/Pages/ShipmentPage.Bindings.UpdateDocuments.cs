@@ -142,11 +142,11 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// <summary>
             /// Shows the panel only while the flag is true, via the "BoolToVisibilityConverter"
             /// resource looked up by key on each call. Every setter runs only when the phase has
-            /// bit 0, 30 or 31 set; other phases leave the target untouched.
+            /// bit 0, DATA_CHANGED or NOT_PHASED set; other phases leave the target untouched.
             /// </summary>
             private void Update_ViewModel_ViewState_IsSelectedFilesVisible(bool obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(this.obj40, (global::Microsoft.UI.Xaml.Visibility)((object)LookupConverter("BoolToVisibilityConverter").Convert((object)(obj), typeof(global::Microsoft.UI.Xaml.Visibility), (object)(null), (string) null)));
                 }
@@ -154,19 +154,19 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ViewState_SelectedFilesHeaderText(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj41, obj, null);
                 }
             }
 
             /// <summary>
-            /// Label texts skip phases that carry only bit 30, unlike the view state setters; they
-            /// are refreshed on bits 0 and 31 only.
+            /// Label texts skip phases that carry only DATA_CHANGED, unlike the view state setters;
+            /// they are refreshed on bit 0 and NOT_PHASED only.
             /// </summary>
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_DropMoreFilesHint(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj42, obj, null);
                 }
@@ -174,7 +174,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ViewState_SupportedFilesHint(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj43, obj, null);
                 }
@@ -187,7 +187,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             private void Update_ViewModel_ViewState_SelectedFiles(global::System.Collections.ObjectModel.ObservableCollection<global::RenneLin.Desktop.Views.Shipment.Modules.Shipment.Models.SelectedFileModel> obj, int phase)
             {
                 this.bindingsTracking.UpdateChildListeners_ViewModel_ViewState_SelectedFiles(obj);
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_ItemsRepeater_ItemsSource(this.obj44, obj, null);
                 }
@@ -195,7 +195,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_EmptyDocumentsTitle(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj51, obj, null);
                 }
@@ -203,7 +203,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_EmptyDocumentsDescription(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj52, obj, null);
                 }
@@ -215,7 +215,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// </summary>
             private void Update_ViewModel_GoToPreviousPageCommand(global::CommunityToolkit.Mvvm.Input.IRelayCommand obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_Primitives_ButtonBase_Command(this.obj53, obj, null);
                 }
@@ -223,7 +223,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ViewState_CanGoToPreviousPage(bool obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_Control_IsEnabled(this.obj53, obj);
                 }
@@ -231,7 +231,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ViewState_PageDisplayText(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj54, obj, null);
                 }
@@ -243,7 +243,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// </summary>
             private void Update_ViewModel_GoToNextPageCommand(global::CommunityToolkit.Mvvm.Input.IRelayCommand obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_Primitives_ButtonBase_Command(this.obj55, obj, null);
                 }
@@ -251,7 +251,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ViewState_CanGoToNextPage(bool obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_Control_IsEnabled(this.obj55, obj);
                 }
@@ -259,7 +259,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_ItemsPerPage(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj57, obj, null);
                 }
@@ -267,7 +267,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ViewState_HasDocumentsRequiringAction(bool obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(this.obj58, (global::Microsoft.UI.Xaml.Visibility)((object)LookupConverter("BoolToVisibilityConverter").Convert((object)(obj), typeof(global::Microsoft.UI.Xaml.Visibility), (object)(null), (string) null)));
                 }
@@ -280,7 +280,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             private void Update_ViewModel_ViewState_Documents(global::System.Collections.ObjectModel.ObservableCollection<global::RenneLin.Desktop.Views.Shipment.Modules.Shipment.Models.DocumentModel> obj, int phase)
             {
                 this.bindingsTracking.UpdateChildListeners_ViewModel_ViewState_Documents(obj);
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_CommunityToolkit_WinUI_UI_Controls_DataGrid_ItemsSource(this.obj59, obj, null);
                 }
@@ -288,7 +288,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_FilenameColumn(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_CommunityToolkit_WinUI_UI_Controls_DataGridColumn_Header(this.obj60, obj, null);
                 }
@@ -296,7 +296,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_ExtractedAddress(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_CommunityToolkit_WinUI_UI_Controls_DataGridColumn_Header(this.obj61, obj, null);
                 }
@@ -304,7 +304,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_StatusColumn(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_CommunityToolkit_WinUI_UI_Controls_DataGridColumn_Header(this.obj62, obj, null);
                 }
@@ -312,7 +312,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_ErrorColumn(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_CommunityToolkit_WinUI_UI_Controls_DataGridColumn_Header(this.obj63, obj, null);
                 }
@@ -323,7 +323,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// </summary>
             private void Update_ViewModel_ViewState_HasAnyErrors(bool obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_CommunityToolkit_WinUI_UI_Controls_DataGridColumn_Visibility(this.obj63, (global::Microsoft.UI.Xaml.Visibility)((object)LookupConverter("BoolToVisibilityConverter").Convert((object)(obj), typeof(global::Microsoft.UI.Xaml.Visibility), (object)(null), (string) null)));
                 }
@@ -331,7 +331,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_PagesColumn(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_CommunityToolkit_WinUI_UI_Controls_DataGridColumn_Header(this.obj64, obj, null);
                 }
@@ -339,7 +339,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_AttachmentColumn(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_CommunityToolkit_WinUI_UI_Controls_DataGridColumn_Header(this.obj65, obj, null);
                 }
@@ -347,7 +347,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_OptionsColumn(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_CommunityToolkit_WinUI_UI_Controls_DataGridColumn_Header(this.obj66, obj, null);
                 }
@@ -355,7 +355,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ConfirmAllDocumentsCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_Primitives_ButtonBase_Command(this.obj75, obj, null);
                 }
@@ -363,7 +363,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_ConfirmAll(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj76, obj, null);
                 }
@@ -371,7 +371,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_ReviewDocuments(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj77, obj, null);
                 }
@@ -379,7 +379,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ViewState_DocumentsRequiringActionText(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj78, obj, null);
                 }
@@ -387,7 +387,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_Tags(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj91, obj, null);
                 }
@@ -395,7 +395,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_ChipTrackingTooltip(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_ToolTipService_ToolTip(this.obj94, obj, null);
                 }
@@ -403,7 +403,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_ChipC4Tooltip(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_ToolTipService_ToolTip(this.obj95, obj, null);
                 }
@@ -411,7 +411,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_ChipC4(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj96, obj, null);
                 }
@@ -419,7 +419,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_ChipTracking(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj97, obj, null);
                 }
@@ -431,7 +431,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// </summary>
             private void Update_ViewModel_ViewState_PrintMode(global::RenneLin.Desktop.Views.Shipment.Modules.Settings.Enums.PrintMode obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj98, (string)((object)LookupConverter("EnumToDescriptionConverter").Convert((object)(obj), typeof(string), (object)(null), (string) null)), null);
                 }
@@ -439,7 +439,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ViewState_ColorMode(global::RenneLin.Desktop.Views.Shipment.Modules.Settings.Enums.ColorMode obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj99, (string)((object)LookupConverter("EnumToDescriptionConverter").Convert((object)(obj), typeof(string), (object)(null), (string) null)), null);
                 }
@@ -447,7 +447,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_StatsDocuments(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj100, obj, null);
                 }
@@ -459,7 +459,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// </summary>
             private void Update_ViewModel_ViewState_TotalDocuments(int obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj101, obj.ToString(), null);
                 }
@@ -467,7 +467,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_JobStatus(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj102, obj, null);
                 }
@@ -475,7 +475,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_RefreshJobStateCommand(global::CommunityToolkit.Mvvm.Input.IAsyncRelayCommand obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_Primitives_ButtonBase_Command(this.obj103, obj, null);
                 }
@@ -486,7 +486,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// </summary>
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_RefreshStatus(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Automation_AutomationProperties_Name(this.obj103, obj, null);
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_ToolTipService_ToolTip(this.obj103, obj, null);
@@ -500,7 +500,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// </summary>
             private void Update_ViewModel_ViewState_IsRefreshing(bool obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(this.obj104, (global::Microsoft.UI.Xaml.Visibility)((object)LookupConverter("InvertedBoolToVisibilityConverter").Convert((object)(obj), typeof(global::Microsoft.UI.Xaml.Visibility), (object)(null), (string) null)));
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_ProgressRing_IsActive(this.obj105, obj);
@@ -513,7 +513,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// </summary>
             private void Update_ViewModel_ViewState_CurrentJobState(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj106, (string)((object)LookupConverter("JobStateToDisplayConverter").Convert((object)(obj), typeof(string), (object)(null), (string) null)), null);
                 }
@@ -521,7 +521,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_JobId(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj107, obj, null);
                 }
@@ -533,7 +533,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// </summary>
             private void Update_ViewModel_ViewState_CurrentJobId(global::System.Nullable<long> obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj108, obj.ToString(), null);
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj121, obj.ToString(), null);
@@ -545,7 +545,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// </summary>
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_CopyJobId(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Automation_AutomationProperties_Name(this.obj109, obj, null);
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_ToolTipService_ToolTip(this.obj109, obj, null);
@@ -554,7 +554,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ViewState_CanReleaseJob(bool obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_Control_IsEnabled(this.obj112, obj);
                 }
@@ -562,7 +562,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ViewState_CanDeleteJob(bool obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_Control_IsEnabled(this.obj113, obj);
                 }
@@ -570,7 +570,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_DeleteJob(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj114, obj, null);
                 }
@@ -578,7 +578,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_ViewModel_ViewState_ReleaseButtonText(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj115, obj, null);
                 }
@@ -586,7 +586,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_JobInfo(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Automation_AutomationProperties_Name(this.obj116, obj, null);
                 }
@@ -597,7 +597,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             /// </summary>
             private void Update_ViewModel_ViewState_CurrentWorkflowStep(int obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 30) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_RenneLin_Desktop_UI_Controls_WorkflowStepper_CurrentStep(this.obj119, obj);
                 }
@@ -605,7 +605,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
             private void Update_RenneLin_Desktop_I18n_Labels_Labels_JobDetails(string obj, int phase)
             {
-                if ((phase & ((1 << 0) | (1 << 31))) != 0)
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
                 {
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj122, obj, null);
                 }
