@@ -148,7 +148,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             {
                 if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
-                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(this.obj40, (global::Microsoft.UI.Xaml.Visibility)((object)LookupConverter("BoolToVisibilityConverter").Convert((object)(obj), typeof(global::Microsoft.UI.Xaml.Visibility), (object)(null), (string) null)));
+                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(this.obj40, (global::Microsoft.UI.Xaml.Visibility)LookupConverter("BoolToVisibilityConverter").Convert(obj, typeof(global::Microsoft.UI.Xaml.Visibility), null, null));
                 }
             }
 
@@ -269,7 +269,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             {
                 if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
-                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(this.obj58, (global::Microsoft.UI.Xaml.Visibility)((object)LookupConverter("BoolToVisibilityConverter").Convert((object)(obj), typeof(global::Microsoft.UI.Xaml.Visibility), (object)(null), (string) null)));
+                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(this.obj58, (global::Microsoft.UI.Xaml.Visibility)LookupConverter("BoolToVisibilityConverter").Convert(obj, typeof(global::Microsoft.UI.Xaml.Visibility), null, null));
                 }
             }
 
@@ -325,7 +325,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             {
                 if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
-                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_CommunityToolkit_WinUI_UI_Controls_DataGridColumn_Visibility(this.obj63, (global::Microsoft.UI.Xaml.Visibility)((object)LookupConverter("BoolToVisibilityConverter").Convert((object)(obj), typeof(global::Microsoft.UI.Xaml.Visibility), (object)(null), (string) null)));
+                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_CommunityToolkit_WinUI_UI_Controls_DataGridColumn_Visibility(this.obj63, (global::Microsoft.UI.Xaml.Visibility)LookupConverter("BoolToVisibilityConverter").Convert(obj, typeof(global::Microsoft.UI.Xaml.Visibility), null, null));
                 }
             }
 
@@ -433,7 +433,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             {
                 if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
-                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj98, (string)((object)LookupConverter("EnumToDescriptionConverter").Convert((object)(obj), typeof(string), (object)(null), (string) null)), null);
+                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj98, (string)LookupConverter("EnumToDescriptionConverter").Convert(obj, typeof(string), null, null), null);
                 }
             }
 
@@ -441,7 +441,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             {
                 if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
-                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj99, (string)((object)LookupConverter("EnumToDescriptionConverter").Convert((object)(obj), typeof(string), (object)(null), (string) null)), null);
+                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj99, (string)LookupConverter("EnumToDescriptionConverter").Convert(obj, typeof(string), null, null), null);
                 }
             }
 
@@ -502,9 +502,9 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             {
                 if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
-                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(this.obj104, (global::Microsoft.UI.Xaml.Visibility)((object)LookupConverter("InvertedBoolToVisibilityConverter").Convert((object)(obj), typeof(global::Microsoft.UI.Xaml.Visibility), (object)(null), (string) null)));
+                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(this.obj104, (global::Microsoft.UI.Xaml.Visibility)LookupConverter("InvertedBoolToVisibilityConverter").Convert(obj, typeof(global::Microsoft.UI.Xaml.Visibility), null, null));
                     global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_ProgressRing_IsActive(this.obj105, obj);
-                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(this.obj105, (global::Microsoft.UI.Xaml.Visibility)((object)LookupConverter("BoolToVisibilityConverter").Convert((object)(obj), typeof(global::Microsoft.UI.Xaml.Visibility), (object)(null), (string) null)));
+                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(this.obj105, (global::Microsoft.UI.Xaml.Visibility)LookupConverter("BoolToVisibilityConverter").Convert(obj, typeof(global::Microsoft.UI.Xaml.Visibility), null, null));
                 }
             }
 
@@ -515,7 +515,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             {
                 if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
-                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj106, (string)((object)LookupConverter("JobStateToDisplayConverter").Convert((object)(obj), typeof(string), (object)(null), (string) null)), null);
+                    global::RenneLin.Desktop.UI.Views.Shipment.Pages.ShipmentPage.XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_TextBlock_Text(this.obj106, (string)LookupConverter("JobStateToDisplayConverter").Convert(obj, typeof(string), null, null), null);
                 }
             }
 
@@ -619,14 +619,14 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             {
                 if (this.initialized && this.dataRoot != null && this.dataRoot.ViewModel != null && this.dataRoot.ViewModel.ViewState != null)
                 {
-                    this.dataRoot.ViewModel.ViewState.IsTracking = ((global::Microsoft.UI.Xaml.Controls.Primitives.ToggleButton)this.obj17).IsChecked.Value;
+                    this.dataRoot.ViewModel.ViewState.IsTracking = this.obj17.IsChecked.Value;
                 }
             }
             private void UpdateTwoWay_18_IsChecked()
             {
                 if (this.initialized && this.dataRoot != null && this.dataRoot.ViewModel != null && this.dataRoot.ViewModel.ViewState != null)
                 {
-                    this.dataRoot.ViewModel.ViewState.IsC4Envelope = ((global::Microsoft.UI.Xaml.Controls.Primitives.ToggleButton)this.obj18).IsChecked.Value;
+                    this.dataRoot.ViewModel.ViewState.IsC4Envelope = this.obj18.IsChecked.Value;
                 }
             }
             /// <summary>
@@ -637,14 +637,14 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             {
                 if (this.initialized && this.dataRoot != null && this.dataRoot.ViewModel != null && this.dataRoot.ViewModel.ViewState != null)
                 {
-                    this.dataRoot.ViewModel.ViewState.SingleLetter = ((global::Microsoft.UI.Xaml.Controls.Primitives.ToggleButton)this.obj27).IsChecked.Value;
+                    this.dataRoot.ViewModel.ViewState.SingleLetter = this.obj27.IsChecked.Value;
                 }
             }
             private void UpdateTwoWay_28_IsChecked()
             {
                 if (this.initialized && this.dataRoot != null && this.dataRoot.ViewModel != null && this.dataRoot.ViewModel.ViewState != null)
                 {
-                    this.dataRoot.ViewModel.ViewState.SerialLetterWithWords = ((global::Microsoft.UI.Xaml.Controls.Primitives.ToggleButton)this.obj28).IsChecked.Value;
+                    this.dataRoot.ViewModel.ViewState.SerialLetterWithWords = this.obj28.IsChecked.Value;
                 }
             }
             /// <summary>
@@ -661,7 +661,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
             {
                 if (this.initialized && this.dataRoot != null && this.dataRoot.ViewModel != null && this.dataRoot.ViewModel.ViewState != null)
                 {
-                    this.dataRoot.ViewModel.ViewState.SerialLetterWithPages = ((global::Microsoft.UI.Xaml.Controls.Primitives.ToggleButton)this.obj30).IsChecked.Value;
+                    this.dataRoot.ViewModel.ViewState.SerialLetterWithPages = this.obj30.IsChecked.Value;
                 }
             }
             /// <summary>
