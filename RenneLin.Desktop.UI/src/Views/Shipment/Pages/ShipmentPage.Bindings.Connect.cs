@@ -36,10 +36,10 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages {
                             // is removed at most once per bindings object, even if phase 0 runs
                             // again for a recycled container.
                             removedDataContextHandler = true;
-                            global::Microsoft.UI.Xaml.Controls.Border element7 = this.obj46.Target as global::Microsoft.UI.Xaml.Controls.Border;
-                            if (element7 != null)
+                            global::Microsoft.UI.Xaml.Controls.Border rootElement = this.obj46.Target as global::Microsoft.UI.Xaml.Controls.Border;
+                            if (rootElement != null)
                             {
-                                element7.DataContextChanged -= this.DataContextChangedHandler;
+                                rootElement.DataContextChanged -= this.DataContextChangedHandler;
                             }
                         }
                         initialized = true;
@@ -639,9 +639,9 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages {
                 // still be alive at that point, or the dereference fails.
                 if (this.localResources == null)
                 {
-                    global::Microsoft.UI.Xaml.FrameworkElement element10;
-                    this.converterLookupRoot.TryGetTarget(out element10);
-                    localResources = element10.Resources;
+                    global::Microsoft.UI.Xaml.FrameworkElement rootElement;
+                    this.converterLookupRoot.TryGetTarget(out rootElement);
+                    localResources = rootElement.Resources;
                     // After the dictionary is cached, the weak reference is no longer needed and
                     // is cleared.
                     this.converterLookupRoot = null;
