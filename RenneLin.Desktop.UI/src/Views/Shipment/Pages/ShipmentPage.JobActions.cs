@@ -39,7 +39,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
 
         #region [TABS]
 
-        private async void ReleaseTask_Click(object sender, RoutedEventArgs e)
+        private async void ReleaseJob_Click(object sender, RoutedEventArgs e)
         {
             var dialog = new ContentDialog
             {
@@ -87,7 +87,7 @@ namespace RenneLin.Desktop.UI.Views.Shipment.Pages
                 await ViewModel.DeleteDocumentCommand.ExecuteAsync(assetId);
         }
 
-        private async void DeleteElement_Click(object sender, RoutedEventArgs e)
+        private async void DeleteJob_Click(object sender, RoutedEventArgs e)
         {
             var dialog = new ContentDialog
             {
