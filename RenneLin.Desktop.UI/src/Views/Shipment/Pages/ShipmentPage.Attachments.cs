@@ -43,7 +43,7 @@ public sealed partial class ShipmentPage
                 return;
             }
 
-            var picker = new FileOpenPicker(window!.AppWindow.Id)
+            var picker = new FileOpenPicker(window.AppWindow.Id)
             {
                 ViewMode = PickerViewMode.List,
                 SuggestedStartLocation = PickerLocationId.DocumentsLibrary,
