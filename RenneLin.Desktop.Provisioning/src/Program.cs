@@ -75,7 +75,7 @@ internal class Program
 
         // The flag is written only after provisioning succeeded, so a failed install never leaves
         // the registry entry behind.
-        using var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Muster Logistik GmbH\cyvoLor")!;
+        using var key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Muster Logistik GmbH\cyvoLor");
         key.SetValue("PsaProvisioned", 1, RegistryValueKind.DWord);
 
         // The full package name is read back from the system rather than derived from the file,
