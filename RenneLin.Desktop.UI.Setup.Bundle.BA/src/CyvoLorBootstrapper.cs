@@ -388,7 +388,7 @@ public sealed class CyvoLorBootstrapper : BootstrapperApplication
     /// </summary>
     private void LaunchMsixApp()
     {
-        using var key = RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, RegistryView.Registry64)
+        using var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64)
             .OpenSubKey(MsixMarkerKey);
         var aumid = key?.GetValue(MsixAumidValue) as string;
         var family = key?.GetValue(MsixFamilyNameValue) as string;
