@@ -401,7 +401,7 @@ public sealed class CyvoLorBootstrapper : BootstrapperApplication
         {
             // Registering the package for the current user first lets the shell launch it for this
             // user.
-            RegisterForCurrentUser(family!);
+            RegisterForCurrentUser(family);
         }
         Process.Start(new ProcessStartInfo("explorer.exe", $@"shell:AppsFolder\{aumid}") { UseShellExecute = true });
     }
