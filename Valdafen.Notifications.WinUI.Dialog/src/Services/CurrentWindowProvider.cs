@@ -71,8 +71,8 @@ public class CurrentWindowProvider : ICurrentWindowProvider
             {
                 // Fallback picks the earliest registered live window, not the previously active
                 // one.
-                var lastWindow = _trackedWindows.FirstOrDefault(wr => wr.TryGetTarget(out var _));
-                if (lastWindow != null && lastWindow.TryGetTarget(out var w))
+                var fallbackReference = _trackedWindows.FirstOrDefault(wr => wr.TryGetTarget(out var _));
+                if (fallbackReference != null && fallbackReference.TryGetTarget(out var w))
                 {
                     SetCurrentWindow(w);
                 }
