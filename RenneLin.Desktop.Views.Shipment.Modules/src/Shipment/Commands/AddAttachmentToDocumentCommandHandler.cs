@@ -60,9 +60,7 @@ namespace RenneLin.Desktop.Views.Shipment.Modules.Shipment.Commands
                 Document = new FileRequestInfo() { FileName = fileName, FileContent = base64 }
             };
 
-            var response = await _jobClient.AddAtachmentFileToProcessAndFileAsync(token, request.JobId, request.FileId, body, cancellationToken);
-
-            return response;
+            return await _jobClient.AddAtachmentFileToProcessAndFileAsync(token, request.JobId, request.FileId, body, cancellationToken);
         }
     }
 }

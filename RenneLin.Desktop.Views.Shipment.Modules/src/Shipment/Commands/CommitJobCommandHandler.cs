@@ -31,9 +31,7 @@ namespace RenneLin.Desktop.Views.Shipment.Modules.Shipment.Commands
             // back.
             var start = new StartProcessInfo() { IsRollback = false };
 
-            var response = await _jobClient.CommitProcessAsync(token, request.JobId, start, cancellationToken);
-
-            return response;
+            return await _jobClient.CommitProcessAsync(token, request.JobId, start, cancellationToken);
         }
     }
 }

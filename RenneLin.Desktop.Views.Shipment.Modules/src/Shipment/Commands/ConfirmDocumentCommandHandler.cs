@@ -35,9 +35,7 @@ namespace RenneLin.Desktop.Views.Shipment.Modules.Shipment.Commands
                 Ids = new List<long>() { request.DocumentId }
             };
 
-            var response = await _documentClient.MarkDocsUserIgnoredAsync(token, body, cancellationToken);
-
-            return response;
+            return await _documentClient.MarkDocsUserIgnoredAsync(token, body, cancellationToken);
         }
     }
 }

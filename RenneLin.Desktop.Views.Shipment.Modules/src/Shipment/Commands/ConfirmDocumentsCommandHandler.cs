@@ -33,9 +33,7 @@ namespace RenneLin.Desktop.Views.Shipment.Modules.Shipment.Commands
                 Ids = request.DocumentIds.ToArray()
             };
 
-            var response = await _documentClient.MarkDocsUserIgnoredAsync(token, body, cancellationToken);
-
-            return response;
+            return await _documentClient.MarkDocsUserIgnoredAsync(token, body, cancellationToken);
         }
     }
 }
