@@ -62,7 +62,7 @@ public class CreateJobCommandHandler : IRequestHandler<CreateJobCommand, Respons
         // service never receives an empty mail value.
         if(!string.IsNullOrWhiteSpace(settings.Email))
         {
-            jobattributlist.Add("NotificationMail", settings.Email.ToString());
+            jobattributlist.Add("NotificationMail", settings.Email);
         }
 
         // Exactly one envelope format is always added: "C4" when the flag is set, otherwise "DL".

@@ -1022,7 +1022,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
         ViewState.NotifyDocumentsChanged();
         ViewState.NotifyJobStateInternalChanged();
 
-        ((AsyncRelayCommand)ReleaseDocumentCommand).NotifyCanExecuteChanged();
+        ReleaseDocumentCommand.NotifyCanExecuteChanged();
 
         RefreshQuickSettingsState();
         RefreshLetterTypeState();
@@ -1043,7 +1043,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
         }
 
         ViewState.NotifyJobStateInternalChanged();
-        ((AsyncRelayCommand)ReleaseDocumentCommand).NotifyCanExecuteChanged();
+        ReleaseDocumentCommand.NotifyCanExecuteChanged();
 
         _ = ToggleJobStatePoller();
     }
@@ -1052,7 +1052,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
     {
         ViewState.JobState = newJobState;
         ViewState.NotifyJobStateInternalChanged();
-        ((AsyncRelayCommand)ReleaseDocumentCommand).NotifyCanExecuteChanged();
+        ReleaseDocumentCommand.NotifyCanExecuteChanged();
 
         UpdateDocumentsCanView();
         // Only this overload ends a pending processing wait. Refreshing just the document
@@ -1179,7 +1179,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
         ViewState.NotifyDocumentsChanged();
         ApplyPaging();
         ViewState.NotifyJobStateInternalChanged();
-        ((AsyncRelayCommand)ReleaseDocumentCommand).NotifyCanExecuteChanged();
+        ReleaseDocumentCommand.NotifyCanExecuteChanged();
 
         _ = ToggleJobStatePoller();
     }
@@ -1235,7 +1235,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
         ViewState.NotifyDocumentsChanged();
         ApplyPaging();
         ViewState.NotifyJobStateInternalChanged();
-        ((AsyncRelayCommand)ReleaseDocumentCommand).NotifyCanExecuteChanged();
+        ReleaseDocumentCommand.NotifyCanExecuteChanged();
 
         _ = ToggleJobStatePoller();
     }
