@@ -11,10 +11,10 @@ namespace RenneLin.Desktop.Views.Shipment.Modules.Shipment.Commands
         private readonly IJobProcessingService _jobClient;
         private readonly BearerTokenProvider _tokenProvider;
 
-        public AddDocumentToJobCommandHandler(IJobProcessingService documentClient, BearerTokenProvider bearerTokenProvider)
+        public AddDocumentToJobCommandHandler(IJobProcessingService jobClient, BearerTokenProvider tokenProvider)
         {
-            _jobClient = documentClient;
-            _tokenProvider = bearerTokenProvider;
+            _jobClient = jobClient;
+            _tokenProvider = tokenProvider;
         }
 
         /// <summary>

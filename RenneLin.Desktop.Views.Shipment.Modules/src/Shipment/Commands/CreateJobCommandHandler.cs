@@ -40,9 +40,9 @@ public class CreateJobCommandHandler : IRequestHandler<CreateJobCommand, Respons
     {
         // The token is fetched on every call and passed explicitly to the client; a null, empty or
         // whitespace token stops the call before any request is sent.
-        string jobtoken = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
+        string token = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
 
-        if (string.IsNullOrWhiteSpace(jobtoken))
+        if (string.IsNullOrWhiteSpace(token))
         {
             throw new InvalidOperationException("Es konnte kein Authentifizierungs Token angefordert werden.");
         }
@@ -51,7 +51,7 @@ public class CreateJobCommandHandler : IRequestHandler<CreateJobCommand, Respons
 
         // Booleans are sent as "true"/"false" because ToLower turns bool.ToString's "True" into
         // lowercase; all attribute values are strings.
-        Dictionary<string, string> jobattributlist = new()
+        Dictionary<string, string> attributes = new()
         {
             { "IsDuplex", (request.ViewState.PrintMode == Settings.Enums.PrintMode.Duplex).ToString().ToLower() },
             { "IsColor", (request.ViewState.ColorMode == Settings.Enums.ColorMode.Colored).ToString().ToLower() },
@@ -62,22 +62,22 @@ public class CreateJobCommandHandler : IRequestHandler<CreateJobCommand, Respons
         // service never receives an empty mail value.
         if(!string.IsNullOrWhiteSpace(settings.Email))
         {
-            jobattributlist.Add("NotificationMail", settings.Email);
+            attributes.Add("NotificationMail", settings.Email);
         }
 
         // Exactly one envelope format is always added: "C4" when the flag is set, otherwise "DL".
         if (request.ViewState.IsC4Envelope)
         {
-            jobattributlist.Add("EnvelopeFormat", "C4");
+            attributes.Add("EnvelopeFormat", "C4");
         } else
         {
-            jobattributlist.Add("EnvelopeFormat", "DL");
+            attributes.Add("EnvelopeFormat", "DL");
         }
 
         // The notification mail is deliberately not among the logged attributes, and reading the
         // four keys here cannot fail since each is always added above.
-        _logger.LogInformation("CreateProcess Attribute: IsDuplex={IsDuplex}, IsColor={IsColor}, IsTracking={IsTracking}, EnvelopeFormat={EnvelopeFormat}", jobattributlist["IsDuplex"], jobattributlist["IsColor"], jobattributlist["IsTracking"], jobattributlist["EnvelopeFormat"]);
+        _logger.LogInformation("CreateProcess Attribute: IsDuplex={IsDuplex}, IsColor={IsColor}, IsTracking={IsTracking}, EnvelopeFormat={EnvelopeFormat}", attributes["IsDuplex"], attributes["IsColor"], attributes["IsTracking"], attributes["EnvelopeFormat"]);
 
-        return await _jobClient.CreateProcessAsync(jobtoken, new RequestProcessInfo() { Attributes = jobattributlist }, cancellationToken);
+        return await _jobClient.CreateProcessAsync(token, new RequestProcessInfo() { Attributes = attributes }, cancellationToken);
     }
 }

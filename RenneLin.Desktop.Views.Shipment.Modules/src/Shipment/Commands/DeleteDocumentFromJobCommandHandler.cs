@@ -30,9 +30,9 @@ public sealed class DeleteDocumentFromJobCommandHandler : IRequestHandler<Delete
     public async Task<ResponseDocumentInfo> Handle(DeleteDocumentFromJobCommand request, CancellationToken cancellationToken)
     {
 
-        string jobtoken = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
+        string token = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
 
-        if (string.IsNullOrWhiteSpace(jobtoken))
+        if (string.IsNullOrWhiteSpace(token))
         {
             throw new InvalidOperationException("Es konnte kein Authentifizierungs Token angefordert werden.");
         }
@@ -41,7 +41,7 @@ public sealed class DeleteDocumentFromJobCommandHandler : IRequestHandler<Delete
         // callers see the client's exception as is.
         try
         {
-            return await _documentClient.MarkDocsUserDeletedAsync(jobtoken, new RequestDocsIds { Ids = [request.DocumentId] }, cancellationToken);
+            return await _documentClient.MarkDocsUserDeletedAsync(token, new RequestDocsIds { Ids = [request.DocumentId] }, cancellationToken);
         }
         catch (Exception)
         {

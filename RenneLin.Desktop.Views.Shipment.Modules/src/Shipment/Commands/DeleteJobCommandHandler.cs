@@ -28,15 +28,15 @@ public class DeleteJobCommandHandler : IRequestHandler<DeleteJobCommand, SimpleR
     public async Task<SimpleResponseJobInfo> Handle(DeleteJobCommand request, CancellationToken cancellationToken)
     {
 
-        string jobtoken = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
+        string token = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
 
         // Without a usable token the job is never deleted; callers get an
         // InvalidOperationException instead.
-        if (string.IsNullOrWhiteSpace(jobtoken))
+        if (string.IsNullOrWhiteSpace(token))
         {
             throw new InvalidOperationException("Es konnte kein Authentifizierungs Token angefordert werden.");
         }
 
-        return await _jobClient.DeleteJobAsync(jobtoken, request.JobId, cancellationToken);
+        return await _jobClient.DeleteJobAsync(token, request.JobId, cancellationToken);
     }
 }

@@ -28,9 +28,9 @@ public sealed class DeleteJobFileCommandHandler : IRequestHandler<DeleteJobFileC
     public async Task<ResponseJobInfo> Handle(DeleteJobFileCommand request, CancellationToken cancellationToken)
     {
 
-        string jobtoken = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
+        string token = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
 
-        if (string.IsNullOrWhiteSpace(jobtoken))
+        if (string.IsNullOrWhiteSpace(token))
         {
             throw new InvalidOperationException("Es konnte kein Authentifizierungs Token angefordert werden.");
         }
@@ -39,8 +39,8 @@ public sealed class DeleteJobFileCommandHandler : IRequestHandler<DeleteJobFileC
         {
             // The delete result is discarded; the details call must come after it, or the returned
             // job would still list the file.
-            _ = await _jobClient.DeleteJobsOriginalFileAsync(jobtoken, request.JobId, request.JobFileId, cancellationToken);
-            return await _jobClient.GetJobDetailsByIdAsync(jobtoken, request.JobId, cancellationToken);
+            _ = await _jobClient.DeleteJobsOriginalFileAsync(token, request.JobId, request.JobFileId, cancellationToken);
+            return await _jobClient.GetJobDetailsByIdAsync(token, request.JobId, cancellationToken);
         }
         catch (Exception)
         {

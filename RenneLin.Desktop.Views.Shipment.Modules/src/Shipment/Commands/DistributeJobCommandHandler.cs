@@ -28,14 +28,14 @@ public class DistributeJobCommandHandler : IRequestHandler<DistributeJobCommand,
     public async Task<SimpleResponseJobInfo> Handle(DistributeJobCommand request, CancellationToken cancellationToken)
     {
 
-        string jobtoken = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
+        string token = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
 
-        if (string.IsNullOrWhiteSpace(jobtoken))
+        if (string.IsNullOrWhiteSpace(token))
         {
             throw new InvalidOperationException("Es konnte kein Authentifizierungs Token angefordert werden.");
         }
 
         // The single job id is sent as a one-element list; the response covers that one job.
-        return await _jobClient.MarkJobsDistributionReadyAsync(jobtoken, new RequestJobIds { Ids = [request.JobId] }, cancellationToken);
+        return await _jobClient.MarkJobsDistributionReadyAsync(token, new RequestJobIds { Ids = [request.JobId] }, cancellationToken);
     }
 }

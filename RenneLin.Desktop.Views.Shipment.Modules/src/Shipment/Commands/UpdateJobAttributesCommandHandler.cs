@@ -30,9 +30,9 @@ public class UpdateJobAttributesCommandHandler : IRequestHandler<UpdateJobAttrib
 
     public async Task<JobAttributesResponse> Handle(UpdateJobAttributesCommand request, CancellationToken cancellationToken)
     {
-        string jobtoken = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
+        string token = await _tokenProvider.GetBearerTokenAsync(cancellationToken);
 
-        if (string.IsNullOrWhiteSpace(jobtoken))
+        if (string.IsNullOrWhiteSpace(token))
         {
             throw new InvalidOperationException("Es konnte kein Authentifizierungs Token angefordert werden.");
         }
@@ -40,7 +40,7 @@ public class UpdateJobAttributesCommandHandler : IRequestHandler<UpdateJobAttrib
         // No NotificationMail key is sent here, so this request never carries the mail address set
         // at creation; keys must stay spelled as in CreateJobCommandHandler, e.g. "IsDuplex" with
         // "true" or "false".
-        return await _jobClient.ChangeJobAttributesAsync(jobtoken, request.JobId,
+        return await _jobClient.ChangeJobAttributesAsync(token, request.JobId,
             new RequestProcessInfo() {
                 Attributes = new Dictionary<string, string> {
                     { "IsDuplex", (request.ViewState.PrintMode == PrintMode.Duplex).ToString().ToLower() },
