@@ -1422,7 +1422,7 @@ public partial class ShipmentViewModel : ObservableObject, IDisposable
             .Where(document => document.JobFileId.HasValue)
             .ToDictionary(document => document.JobFileId!.Value);
 
-        var currentJobFileIds = new HashSet<long>(job.JobFiles.Select(files => files.Id));
+        var currentJobFileIds = new HashSet<long>(job.JobFiles.Select(file => file.Id));
 
         foreach (var file in job.JobFiles)
         {
