@@ -13,7 +13,7 @@ namespace RenneLin.Desktop.Views.Shipment.Modules.Shipment.Models;
 // UI state: paging controls, job-settings toggles and the workflow state consumed by the Shipment page.
 public partial class ViewStateModel : ObservableObject
 {
-    #region Restricted modifications
+    #region Documents
 
     /// <summary>Collection backing the items list, page slice only.</summary>
     [ObservableProperty]
